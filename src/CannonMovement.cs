@@ -84,7 +84,7 @@ public class CannonMovement : MonoBehaviour
 	// power launch
 	public float powerLaunch;
 	public float storeTime;
-	public bool didStoreTime = false;
+	public bool isBuildingPower = false;
 	public bool isPowerIncreasing = true;
 	
 	// currently on level one?
@@ -311,7 +311,7 @@ public class CannonMovement : MonoBehaviour
 					{
 						storeTime = Time.time;
 						isPowerIncreasing = true;
-						didStoreTime = true;
+						isBuildingPower = true;
 					}
 					
 					if(Input.GetKey(KeyCode.Space))
@@ -319,9 +319,9 @@ public class CannonMovement : MonoBehaviour
 						// Covers Space already being held when the fire conditions first become
 						// true, which misses GetKeyDown; without it storeTime would be stale and
 						// the first power reading would be wrong.
-						if(didStoreTime == false) {
+						if(isBuildingPower == false) {
 							storeTime = Time.time;
-							didStoreTime = true;
+							isBuildingPower = true;
 							isPowerIncreasing = true;
 						}
 						
@@ -431,7 +431,7 @@ public class CannonMovement : MonoBehaviour
 		displayAntCountScript.antCount += 1;
 		
 		// stop storing the time
-		didStoreTime = false;
+		isBuildingPower = false;
 		
 		// disable cannon sparks
 		cannonSparks.particleEmitter.emit = false;
@@ -460,7 +460,7 @@ public class CannonMovement : MonoBehaviour
 		initialXRotation = firedObject.transform.eulerAngles.y;
 		
 		// initial gliding direction
-		((dynamic)firedObject.GetComponent("PlayerMovementControls")).initialAntRotation = initialXRotation;
+		((dynamic)firedObject.GetComponent("PlayerMovementControls")).initialAntRotation = (float)initialXRotation;
 		
 		// lerp toward gliding rotation
 		readyToLerp = true;

@@ -369,6 +369,18 @@ public class GUI_PowerUp1 : MonoBehaviour
   
   public virtual void ResizeTexture()
   {
+    // The slot is 96 x 96 when active and 56 x 56 when inactive, centred on its transform as its
+    // red X is. The bar is resized before the red fill, which reads the bar's width.
+    Rect pixelInset = base.guiTexture.pixelInset;
+    pixelInset.width = isActive ? 96 : 56;
+    pixelInset.height = isActive ? 96 : 56;
+    pixelInset.x = -(pixelInset.width / 2);
+    pixelInset.y = -(pixelInset.height / 2);
+    base.guiTexture.pixelInset = pixelInset;
+    UnityScript.Lang.UnityRuntimeServices.Invoke(GUI_PowerBar1Script, "ResizeHealthBar", new object[0], typeof(MonoBehaviour));
+    UnityScript.Lang.UnityRuntimeServices.Invoke(GUI_PowerBar1_RedScript, "ResizeRedBar", new object[0], typeof(MonoBehaviour));
+    UnityScript.Lang.UnityRuntimeServices.Invoke(GUI_RedX1_Script, "ResizeX", new object[0], typeof(MonoBehaviour));
+    UnityScript.Lang.UnityRuntimeServices.Invoke(GUI_NumberUses1Script, "RepositionText", new object[0], typeof(MonoBehaviour));
   }
   
   public virtual void GrayscaleTexture()
@@ -483,6 +495,18 @@ public class GUI_PowerUp2 : MonoBehaviour
   
   public virtual void ResizeTexture()
   {
+    // The slot is 96 x 96 when active and 56 x 56 when inactive, centred on its transform as its
+    // red X is. The bar is resized before the red fill, which reads the bar's width.
+    Rect pixelInset = base.guiTexture.pixelInset;
+    pixelInset.width = isActive ? 96 : 56;
+    pixelInset.height = isActive ? 96 : 56;
+    pixelInset.x = -(pixelInset.width / 2);
+    pixelInset.y = -(pixelInset.height / 2);
+    base.guiTexture.pixelInset = pixelInset;
+    UnityScript.Lang.UnityRuntimeServices.Invoke(GUI_PowerBar2Script, "ResizeHealthBar", new object[0], typeof(MonoBehaviour));
+    UnityScript.Lang.UnityRuntimeServices.Invoke(GUI_PowerBar2_RedScript, "ResizeRedBar", new object[0], typeof(MonoBehaviour));
+    UnityScript.Lang.UnityRuntimeServices.Invoke(GUI_RedX2_Script, "ResizeX", new object[0], typeof(MonoBehaviour));
+    UnityScript.Lang.UnityRuntimeServices.Invoke(GUI_NumberUses2Script, "RepositionText", new object[0], typeof(MonoBehaviour));
   }
   
   public virtual void GrayscaleTexture()
