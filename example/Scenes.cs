@@ -10,10 +10,6 @@ namespace Example
 {
     public static class Scenes
     {
-        /// <summary>The level the README's sample session plays lands on the target table when Space
-        /// is held this long.</summary>
-        public const float LandingCharge = 0.4f;
-
         public static void Register()
         {
             Engine.RegisterScene("MainMenu", MainMenu);

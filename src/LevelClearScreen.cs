@@ -344,19 +344,21 @@ public class LevelClearScreen : MonoBehaviour{
 	/// <summary>
 	/// Saves the reached zone and level to PlayerPrefs, keeps the best score for this level on
 	/// RememberScript, and posts the level score and the sum of all twelve best scores to the
-	/// leaderboard. ourZone, ourLevel and the highest values are the ones read in Start, before
-	/// ShowLevelClearScreen unlocked anything.
+	/// leaderboard. ourZone and ourLevel are the ones read in Start; the highest values are read
+	/// again here, after ShowLevelClearScreen unlocked the next level.
 	/// </summary>
 	public virtual void SubmitScoreToKongregate(){
 		// scoreHasBeenSubmitted is set only inside the zone 1 to 3 branches. Any other zone value
 		// leaves it false.
 		if(!scoreHasBeenSubmitted){
-			// Each zone branch first saves level 1 of that zone if the player's highest zone is
-			// this one. The level branch below may then overwrite "Level".
+			ourHighestZone = (GameObject.Find("RememberScript").GetComponent("RememberScript") as RememberScript).highestZoneAvailable;
+			ourHighestLevel = (GameObject.Find("RememberScript").GetComponent("RememberScript") as RememberScript).highestLevelAvailable;
+			// Each zone branch first saves the highest level if the player's highest zone is this
+			// one. The level branch below may then overwrite "Level".
 			if(ourZone == 1){
 				if(ourHighestZone == 1){
 					PlayerPrefs.SetInt("Zone", 1);
-					PlayerPrefs.SetInt("Level", 1);
+					PlayerPrefs.SetInt("Level", ourHighestLevel);
 				}
 				// The best score on RememberScript is replaced only by a strictly higher total;
 				// equal scores keep the stored value.
@@ -407,7 +409,7 @@ public class LevelClearScreen : MonoBehaviour{
 			}else if(ourZone == 2){
 				if(ourHighestZone == 2){
 					PlayerPrefs.SetInt("Zone", 2);
-					PlayerPrefs.SetInt("Level", 1);
+					PlayerPrefs.SetInt("Level", ourHighestLevel);
 				}
 				if(ourLevel == 1){
 					if(totalLevelScore > (GameObject.Find("RememberScript").GetComponent("RememberScript") as RememberScript).level2_1Score){
@@ -454,7 +456,7 @@ public class LevelClearScreen : MonoBehaviour{
 			}else if(ourZone == 3){
 				if(ourHighestZone == 3){
 					PlayerPrefs.SetInt("Zone", 3);
-					PlayerPrefs.SetInt("Level", 1);
+					PlayerPrefs.SetInt("Level", ourHighestLevel);
 				}
 				if(ourLevel == 1){
 					if(totalLevelScore > (GameObject.Find("RememberScript").GetComponent("RememberScript") as RememberScript).level3_1Score){

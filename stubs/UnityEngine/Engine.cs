@@ -198,7 +198,6 @@ namespace UnityEngine
                 var ray = camera.ScreenPointToRay(Input.mousePosition);
                 under = Physics.Raycast(ray, out var hit) ? hit.collider.gameObject : null;
             }
-            if (hovered != null && !hovered.activeInHierarchy) hovered = null;
             if (!ReferenceEquals(under, hovered))
             {
                 var left = hovered;
@@ -232,11 +231,7 @@ namespace UnityEngine
 
         static void MarkDestroyed(GameObject go)
         {
-            if (ReferenceEquals(hovered, go))
-            {
-                hovered = null;
-                SendToScripts(go, "OnMouseExit");
-            }
+            if (ReferenceEquals(hovered, go)) hovered = null;
             go.destroyed = true;
             foreach (var c in go.components) c.destroyed = true;
             foreach (var child in go.transform.children.ToList()) MarkDestroyed(child.gameObject);
