@@ -108,8 +108,9 @@ namespace Example
             var table = Solid("TargetPicnicTable", new Vector3(0, 2, 250), new Vector3(40, 4, 40), tag: "PicnicTable");
             var lookAt = Make("PicnicTableLookAtTarget", new Vector3(0, 6, 250));
             var defaultCam = Make("DefaultCamPosition", new Vector3(0, 8, 4));
-            Solid("Cake", new Vector3(-120, 3, 250), new Vector3(10, 6, 10));
-            var ring = Make("BonusRing", new Vector3(120, 60, 150));
+            Solid("Pond", new Vector3(0, 0.5f, 63), new Vector3(30, 1, 20), tag: "Water");
+            Solid("Cake", new Vector3(-107, 3, 232), new Vector3(12, 6, 12));
+            var ring = Make("BonusRing", new Vector3(51, 66, 110));
             Add<Renderer>(ring);
             Add<BonusRingScript>(Solid("RingTrigger", ring.transform.position, new Vector3(30, 30, 4), ring));
             ring.transform.Find("RingTrigger").collider.isTrigger = true;

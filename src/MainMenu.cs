@@ -65,6 +65,9 @@ public class MainMenu : MonoBehaviour {
 		loadScreen = GameObject.Find("LoadScreen").guiText;
         ((GUIText)loadScreen).enabled = false;
 		percentageLoaded = 0;
+		// A level left from its pause or level-clear window leaves time stopped; the buttons turn
+		// toward the mouse in FixedUpdate, which runs only while time goes on.
+		Time.timeScale = 1;
 		camScript = GameObject.Find("MainMenuCam").GetComponent("ButtonLookAt");
 		levelSelectionButton = GameObject.Find("LevelSelect");
 		howToPlayButton = GameObject.Find("HowToPlay");
