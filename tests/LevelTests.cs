@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -119,6 +120,130 @@ namespace Tests
             play.Run("key r");
             Assert.True(Cannon.objectIsLoaded);
             Assert.NotSame(ant, Cannon.objectToFire);
+        }
+    
+        [Fact]
+        public void AntFliesUnderGravityFacingItsTravelWithTheCameraFollowing()
+        {
+            using var play = new Play();
+            play.Level(1, 1);
+            play.Run("click icon_Parachute", "key space 0.4", "wait 0.4");
+            var ant = Cannon.firedObject;
+            var body = ant.rigidbody;
+            float rising = body.velocity.y;
+            Assert.True(GameObject.Find("HUD_TargetMarker").guiTexture.enabled);
+            var flat = new Vector3(ant.transform.position.x, 0, ant.transform.position.z);
+            Assert.Equal("Distance\n" + Mathf.Round(Vector3.Distance(flat, new Vector3(0, 0, 250))), GameObject.Find("HudTargetMarkerText").guiText.text);
+            play.Run("key d 0.5");
+            Assert.True(body.velocity.y < rising);
+            Assert.True(body.velocity.x > 0.1f);
+            Assert.True(Vector3.Dot(ant.transform.forward, body.velocity.normalized) > 0.99f);
+            var wind = GameObject.Find("Sound_Ant_wind").audio;
+            Assert.True(wind.isPlaying);
+            Assert.Equal(Mathf.Clamp(body.velocity.magnitude * 0.001f, 0, 0.4f), wind.volume, 2);
+            var pivot = GameObject.Find("CamPivotPoint").transform;
+            float yaw = pivot.eulerAngles.y;
+            play.Run("drag 200 0");
+            Assert.NotEqual(yaw, pivot.eulerAngles.y, 1);
+            Assert.Equal(ant.transform.position, pivot.position);
+            body.velocity = new Vector3(0, -500, 0);
+            play.Run("wait 0.05");
+            Assert.Equal(-110, body.velocity.y, 1);
+            play.Run("wait 8");
+            Assert.Equal(GameObject.Find("DefaultCamPosition").transform.position, pivot.position);
+        }
+    
+        [Fact]
+        public void HitsCountLandingsFoodAndRingsOrEndTheShot()
+        {
+            using var play = new Play();
+            play.Level(1, 1);
+            var clear = Play.Get<LevelClearScreen>("MAIN");
+            var score = Play.Get<Score>("MAIN");
+            play.Run("click icon_Parachute", "key space 0.2", "wait 1.2");
+            Assert.False(Cannon.objectIsLoaded);
+            play.Run("wait 0.5");
+            Assert.True(Cannon.objectIsLoaded);
+            Assert.Equal(0, clear.numOfAntsLanded);
+            play.Run("wait 2", "key d 0.55", "key space 0.4", "wait 4.5");
+            Assert.Equal(1, score.ringsGathered);
+            Assert.Null(GameObject.Find("BonusRing"));
+            Assert.False(Cannon.objectIsLoaded);
+            play.Run("wait 4", "key a 1.1", "key space 0.4", "wait 8.5");
+            Assert.Equal((1500, 1, 1), (score.foodBonus, score.numFoodsGathered, clear.numOfAntsLanded));
+            Assert.Null(GameObject.Find("Cake"));
+            play.Run("key d 0.55", "key space 0.4", "wait 4.3");
+            Assert.Equal(1, clear.numOfAntsLanded);
+            Assert.Contains("label \"Goal: 2 of 2\"", play.Run("wait 2", "show"));
+        }
+    
+        [Fact]
+        public void ClearingShowsTheBonusesUnlocksSavesAndGoesBackToLevelSelect()
+        {
+            using (var play = new Play())
+            {
+                var shown = play.Clear11() + play.Screen();
+                Assert.Contains("label \"Level Complete!\"", shown);
+                Assert.Contains("label \"Ants Fired: 2\"", shown);
+                Assert.Contains("label \"TOTAL   20000\"", shown);
+                Assert.Equal(0, Time.timeScale);
+                Assert.Equal(2, Play.Get<RememberScript>("RememberScript").highestLevelAvailable);
+                Assert.Contains("Level=2", File.ReadAllText(play.prefs));
+                var back = play.Run("key return", "wait 0.2", "show");
+                Assert.Contains("scene: MainMenu", back);
+                Assert.Contains("button \"Zone 1 - 2\"", back);
+            }
+            using (var last = new Play("HasPlayed=played\nZone=3\nLevel=4\n"))
+            {
+                last.Level(3, 4);
+                last.Run("click icon_Parachute", "click icon_Wings");
+                last.Land();
+                last.Land();
+                last.Land();
+                Assert.Contains("label \"Congratulations!\"", last.Run("wait 5", "key return", "show"));
+                Assert.Contains("scene: MainMenu", last.Run("click Main Menu"));
+            }
+        }
+
+        [Fact]
+        public void EscapePausesWithControlsRestartAndMainMenu()
+        {
+            using var play = new Play();
+            play.Level(1, 1);
+            Assert.Contains("window \"Paused\"", play.Run("key escape", "show"));
+            Assert.Equal(0, Time.timeScale);
+            Assert.True(Play.Get<EscapeWindow>("MAIN").disableControls);
+            var controls = play.Run("click Controls", "show");
+            Assert.Contains("R : Reload the cannon with a new ant", controls);
+            Assert.Contains("button \"OK\"", controls);
+            Assert.Contains("window \"Paused\"", play.Run("click OK", "show"));
+            Assert.DoesNotContain("Paused", play.Run("key escape", "show"));
+            Assert.Equal(1, Time.timeScale);
+            Assert.Contains("scene: AntLauncher", play.Run("key escape", "click Restart"));
+            Assert.Contains("scene: MainMenu", play.Run("key space", "click START", "key escape", "click Main Menu"));
+            Assert.True(Play.Get<RememberScript>("RememberScript").returningToMainMenu);
+        }
+
+        [Fact]
+        public void TimerCountsFromPlayAndTipsFollowEachStepUntilTurnedOff()
+        {
+            using var play = new Play();
+            play.Level(1, 1);
+            var start = play.Run("wait 2", "show");
+            Assert.Contains("label \"00:02\"", start);
+            Assert.Contains("Select power up first", start);
+            var aim = play.Run("click icon_Parachute", "show");
+            Assert.Contains("WASD to aim cannon", aim);
+            Assert.Contains("Hold SPACE to build power", aim);
+            var flying = play.Run("key space 0.4", "show");
+            Assert.Contains("WASD to steer ant", flying);
+            Assert.Contains("SPACE to activate parachute", flying);
+            var off = play.Run("click Show Tips", "show");
+            Assert.Contains("toggle \"Show Tips\" (5, 575, 90, 20) off", off);
+            Assert.DoesNotContain("WASD to steer ant", off);
+            Assert.False(Play.Get<RememberScript>("RememberScript").shouldShowTips);
+            play.Run("key escape", "click Restart", "key space", "click START");
+            Assert.Contains("toggle \"Show Tips\" (5, 575, 90, 20) off", play.Screen());
         }
     }
 }
