@@ -20,7 +20,7 @@ namespace UnityEngine
         public Vector3 velocity;
         public float mass = 1;
         public bool useGravity = true;
-        internal readonly List<(Vector3 force, ForceMode mode)> forces = new List<(Vector3, ForceMode)>();
+        internal Vector3 pendingAcceleration, pendingVelocityChange;
 
         public Vector3 position
         {
@@ -29,7 +29,11 @@ namespace UnityEngine
         }
 
         /// <summary>Applied at the next physics step.</summary>
-        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) => forces.Add((force, mode));
+        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
+        {
+            if (mode == ForceMode.Force || mode == ForceMode.Acceleration) pendingAcceleration = pendingAcceleration + (mode == ForceMode.Force ? force / mass : force);
+            else pendingVelocityChange = pendingVelocityChange + (mode == ForceMode.Impulse ? force / mass : force);
+        }
 
         /// <summary>Moves this body's collider along the direction; true on touching a solid collider
         /// within the distance, with the point on its surface and its normal.</summary>
@@ -177,9 +181,8 @@ namespace UnityEngine
             {
                 if (body.destroyed) continue;
                 if (body.useGravity) body.velocity = body.velocity + gravity * dt;
-                foreach (var (force, mode) in body.forces)
-                    body.velocity = body.velocity + (mode == ForceMode.Force ? force / body.mass * dt : mode == ForceMode.Acceleration ? force * dt : mode == ForceMode.Impulse ? force / body.mass : force);
-                body.forces.Clear();
+                body.velocity = body.velocity + body.pendingAcceleration * dt + body.pendingVelocityChange;
+                body.pendingAcceleration = body.pendingVelocityChange = new Vector3(0, 0, 0);
                 var movement = body.velocity * dt;
                 var own = body.collider;
                 var start = own?.bounds;
