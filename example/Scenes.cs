@@ -146,13 +146,16 @@ namespace Example
             var cannon = Make("CannonBase", new Vector3(0, 2, 0));
             cannon.transform.rotation = Quaternion.Euler(270, 0, 0);
             Add<Renderer>(cannon);
+            // The base is turned on its side so that turning about its own Z yaws the cannon; the pivot
+            // stands level, and the barrel's up axis, the line of fire, points 45 degrees up.
             var pivot = Make("CannonPivot", cannon.transform.position, cannon);
-            pivot.transform.rotation = Quaternion.Euler(0, 0, 0);
+            pivot.transform.rotation = Quaternion.identity;
             var barrel = Make("CannonBarrel", pivot.transform.position, pivot);
             barrel.transform.localRotation = Quaternion.Euler(45, 0, 0);
             Add<Renderer>(barrel);
-            Make("ObjectFiringPos", barrel.transform.TransformPoint(new Vector3(0, 3, 0)), barrel).transform.localRotation = Quaternion.identity;
-            Add<GetFiringObject>(GameObject.Find("ObjectFiringPos"));
+            var firingPos = Make("ObjectFiringPos", barrel.transform.TransformPoint(new Vector3(0, 3, 0)), barrel);
+            firingPos.transform.localRotation = Quaternion.identity;
+            Add<GetFiringObject>(firingPos);
             Add<ParticleEmitter>(Make("CannonSparks", barrel.transform.position, barrel), p => p.emit = false);
             Add<CannonMovement>(cannon, c => c.objectToFirePrefab = ant);
 

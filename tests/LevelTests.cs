@@ -192,6 +192,7 @@ namespace Tests
                 var back = play.Run("key return", "wait 0.2", "show");
                 Assert.Contains("scene: MainMenu", back);
                 Assert.Contains("button \"Zone 1 - 2\"", back);
+                Assert.Equal(1, Time.timeScale);
             }
             using (var last = new Play("HasPlayed=played\nZone=3\nLevel=4\n"))
             {

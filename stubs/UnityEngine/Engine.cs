@@ -44,8 +44,6 @@ namespace UnityEngine
         /// <summary>Objects of the scene (not prefabs, not destroyed), in creation order.</summary>
         internal static IEnumerable<GameObject> Live() => objects.Where(g => !g.destroyed && !g.isPrefab && g.activeInHierarchy);
 
-        internal static IEnumerable<GameObject> All() => objects.Where(g => !g.destroyed && !g.isPrefab);
-
         internal static void Register(GameObject go) => objects.Add(go);
 
         internal static void Added(Component component)
