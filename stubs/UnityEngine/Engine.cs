@@ -178,8 +178,6 @@ namespace UnityEngine
         /// <summary>How many script calls have failed, as the engine's console would show them.</summary>
         public static int errors;
 
-        internal static void Send(Component component, string name, object argument) => Call(component, name, argument);
-
         /// <summary>Sends a message to every script on the object.</summary>
         internal static void SendToScripts(GameObject go, string name, object argument = null)
         {

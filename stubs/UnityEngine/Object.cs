@@ -148,11 +148,7 @@ namespace UnityEngine
 
         public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Live().Where(g => g.tag == tag).ToArray();
 
-        public void SendMessage(string methodName, object value = null)
-        {
-            foreach (var c in components.ToList())
-                Engine.Send(c, methodName, value);
-        }
+        public void SendMessage(string methodName, object value = null) => Engine.SendToScripts(this, methodName, value);
     }
 
     public enum Space
