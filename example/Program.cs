@@ -120,7 +120,7 @@ namespace Example
         }
 
         /// <summary>Prints what is on the screen: the GUI drawn last frame, the GUITexts and
-        /// GUITextures shown, and each visible 3D object.</summary>
+        /// GUITextures shown, and each visible 3D object with its rotation, scale and material.</summary>
         public static void Show()
         {
             Console.WriteLine("screen:");
@@ -136,7 +136,10 @@ namespace Example
                     int fill = texture.texture is Texture2D t && t.FilledRows() < t.height ? t.FilledRows() * 100 / t.height : -1;
                     Console.WriteLine($"  guitexture {go.name} {texture.texture.name} {texture.ScreenRect()}" + (fill >= 0 ? $" fill {fill}%" : ""));
                 }
-                if (go.renderer != null && go.renderer.enabled) Console.WriteLine($"  object {go.name} at {go.transform.position}");
+                if (go.renderer != null && go.renderer.enabled)
+                    Console.WriteLine($"  object {go.name} at {go.transform.position} rot {go.transform.eulerAngles}"
+                        + (go.transform.lossyScale != Vector3.one ? $" scale {go.transform.lossyScale}" : "")
+                        + (go.renderer.material != null ? $" material {go.renderer.material.name}" : ""));
             }
         }
     }

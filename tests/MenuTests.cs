@@ -14,6 +14,7 @@ namespace Tests
             var camera = GameObject.Find("MainMenuCam").transform.position;
             play.Run("mouse 700 100", "wait 0.1");
             Assert.True(button.forward.x > 0.1f && button.forward.y < -0.1f);
+            Assert.Contains("object LevelSelect at " + button.position + " rot " + button.eulerAngles, play.Screen());
             float before = Vector3.Distance(button.position, camera);
             play.Run("mouse 400 380");
             Assert.Equal(35, before - Vector3.Distance(button.position, camera), 1);

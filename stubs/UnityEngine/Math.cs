@@ -162,7 +162,7 @@ namespace UnityEngine
         {
             degrees %= 360;
             if (degrees < 0) degrees += 360;
-            return degrees >= 359.9995f ? 0 : degrees;
+            return degrees >= 359.9995f || degrees == 0 ? 0 : degrees; // no negative zero
         }
 
         public static Quaternion LookRotation(Vector3 forward, Vector3 up)
