@@ -254,7 +254,7 @@ namespace Example
             var tirePivot = Make("TireSwingPivot", new Vector3(150, 40, 60));
             Solid("Tire", new Vector3(150, 20, 60), new Vector3(4, 4, 2), tirePivot);
             Add<TireSwing>(Make("TireSwing", new Vector3(150, 40, 60)), s => s.tireSwingPivot = tirePivot);
-            Add<MerryGoRoundMovement>(Solid("MerryGoRound", new Vector3(200, 1, 450), new Vector3(30, 2, 30)));
+            Add<MerryGoRoundMovement>(Solid("MerryGoRound", new Vector3(200, 1, 450), new Vector3(30, 2, 30), tag: "PicnicTable"));
             Add<Renderer>(Make("FrogTonguePoint", new Vector3(-100, 2, 350)));
             Add<frogTongueTest>(Make("Frog", new Vector3(-100, 2, 350)));
 

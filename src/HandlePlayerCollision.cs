@@ -129,6 +129,11 @@ public class HandlePlayerCollision : MonoBehaviour
 	/// </summary>
 	public virtual void OnCollisionEnter (UnityEngine.Collision collidedObject)
 	{
+		// The ant waiting in the cannon is not yet in play, so a hit on it counts for nothing.
+		if(Boo.Lang.Runtime.RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(cannon, "objectIsLoaded")) && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(gameObject, UnityRuntimeServices.GetProperty(cannon, "objectToFire"))) {
+			return;
+		}
+		
 		// Stamped on every contact, including later bounces, so the 0.2 and 2 second waits in the
 		// handlers count from the most recent hit.
 		timeOfCollision = UnityEngine.Time.time;

@@ -156,25 +156,42 @@ namespace Tests
         [Fact]
         public void HitsCountLandingsFoodAndRingsOrEndTheShot()
         {
-            using var play = new Play();
-            play.Level(1, 1);
-            var clear = Play.Get<LevelClearScreen>("MAIN");
-            var score = Play.Get<Score>("MAIN");
-            play.Run("click icon_Parachute", "key space 0.2", "wait 1.2");
-            Assert.False(Cannon.objectIsLoaded);
-            play.Run("wait 0.5");
-            Assert.True(Cannon.objectIsLoaded);
-            Assert.Equal(0, clear.numOfAntsLanded);
-            play.Run("wait 2", "key d 0.55", "key space 0.4", "wait 4.5");
-            Assert.Equal(1, score.ringsGathered);
-            Assert.Null(GameObject.Find("BonusRing"));
-            Assert.False(Cannon.objectIsLoaded);
-            play.Run("wait 4", "key a 1.1", "key space 0.4", "wait 8.5");
-            Assert.Equal((1500, 1, 1), (score.foodBonus, score.numFoodsGathered, clear.numOfAntsLanded));
-            Assert.Null(GameObject.Find("Cake"));
-            play.Run("key d 0.55", "key space 0.4", "wait 4.3");
-            Assert.Equal(1, clear.numOfAntsLanded);
-            Assert.Contains("label \"Goal: 2 of 2\"", play.Run("wait 2", "show"));
+            using (var play = new Play())
+            {
+                play.Level(1, 1);
+                var clear = Play.Get<LevelClearScreen>("MAIN");
+                var score = Play.Get<Score>("MAIN");
+                play.Run("click icon_Parachute", "key space 0.2", "wait 1.2");
+                Assert.False(Cannon.objectIsLoaded);
+                play.Run("wait 0.5");
+                Assert.True(Cannon.objectIsLoaded);
+                Assert.Equal(0, clear.numOfAntsLanded);
+                play.Run("wait 2", "key d 0.55", "key space 0.4", "wait 4.5");
+                Assert.Equal(1, score.ringsGathered);
+                Assert.Null(GameObject.Find("BonusRing"));
+                Assert.False(Cannon.objectIsLoaded);
+                play.Run("wait 4", "key a 1.1", "key space 0.4", "wait 8.5");
+                Assert.Equal((1500, 1, 1), (score.foodBonus, score.numFoodsGathered, clear.numOfAntsLanded));
+                Assert.Null(GameObject.Find("Cake"));
+                play.Run("key d 0.55", "key space 0.4", "wait 4.3");
+                Assert.Equal(1, clear.numOfAntsLanded);
+                Assert.Contains("label \"Goal: 2 of 2\"", play.Run("wait 2", "show"));
+            }
+            using (var shortShot = new Play())
+            {
+                shortShot.Level(1, 1);
+                shortShot.Run("click icon_Parachute", "key d 0.5", "key space 0.25", "wait 6.4");
+                Assert.True(Cannon.objectIsLoaded && Cannon.objectToFire != null);
+                Assert.Contains("sound: Sound_Cannon_Fire", shortShot.Run("key space 0.4"));
+            }
+            using (var merryGoRound = new Play("HasPlayed=played\nZone=3\nLevel=4\n"))
+            {
+                merryGoRound.Level(3, 2);
+                var landing = merryGoRound.Run("click icon_Parachute", "click icon_Wings", "key d 0.53", "key space 0.56", "wait 4.7", "show");
+                Assert.Contains("sound: Sound_Ant_targetAquired", landing);
+                Assert.Contains("label \"Goal: 1 of 3\"", landing);
+                Assert.True(Cannon.objectIsLoaded);
+            }
         }
     
         [Fact]
