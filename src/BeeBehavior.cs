@@ -80,9 +80,9 @@ public class BeeBehavior : MonoBehaviour
 			if (!(Vector3.Distance((Vector3)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(firedMissles[i], "transform"), "position"), transform.position) <= 750))
 			{
 				Destroy(((UnityEngine.Object)(Boo.Lang.Runtime.RuntimeServices.Coerce(firedMissles[i], typeof(UnityEngine.Object)))));
-				// Removing shifts the next element into index i, which the loop's increment then
-				// skips until the next call.
+				// Removing shifts the next element into index i, so i is visited again.
 				firedMissles.RemoveAt(i);
+				i--;
 			}
 		}
 	}

@@ -100,11 +100,10 @@ public class ObstacleMovement : MonoBehaviour
 		// tends to fire early rather than being one fixed wait.
 		if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", Time.time, Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", timeUntilSpawn, UnityEngine.Random.Range(3, 15)))))
 		{
-			// Picks an X offset inset 5 units from each edge of the spawn collider's bounds.
+			// Picks an X inset 5 units from each edge of the spawn collider's bounds.
 			randomValue = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(UnityRuntimeServices.Invoke(typeof(UnityEngine.Random), "Range", new object[] {Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(straightPathSpawnPoint, "transform"), "collider"), "bounds"), "min"), "x"), 5f), Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(straightPathSpawnPoint, "transform"), "collider"), "bounds"), "max"), "x"), 5f)}, typeof(MonoBehaviour)));
-			// Spawns 15 above and 10 behind the spawn point. The X is center minus the sampled
-			// value, so it mirrors the bounds only when the center is near zero.
-			pointToSpawn = new Vector3(Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(straightPathSpawnPoint, "transform"), "collider"), "bounds"), "center"), "x"), randomValue)), Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(straightPathSpawnPoint, "transform"), "position"), "y"), 15f)), Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(straightPathSpawnPoint, "transform"), "position"), "z"), 10f)));
+			// Spawns at that X, 15 above and 10 behind the spawn point.
+			pointToSpawn = new Vector3(randomValue, Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(straightPathSpawnPoint, "transform"), "position"), "y"), 15f)), Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(straightPathSpawnPoint, "transform"), "position"), "z"), 10f)));
 			objectToSpawn = Instantiate(objectToSpawnPrefab, pointToSpawn, Quaternion.identity);
 			spawnedObstacles.Push(objectToSpawn);
 			timeUntilSpawn = Time.time;
@@ -132,8 +131,9 @@ public class ObstacleMovement : MonoBehaviour
 			if (!(Vector3.Distance((Vector3)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(spawnedObstacles[i], "transform"), "position"), (Vector3)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(straightPathDestroyPoint, "transform"), "position")) >= 40f))
 			{
 				Destroy(((UnityEngine.Object)(Boo.Lang.Runtime.RuntimeServices.Coerce(spawnedObstacles[i], typeof(UnityEngine.Object)))));
-				// Removing shifts the next obstacle into index i, which the loop skips this frame.
+				// Removing shifts the next obstacle into index i, so i is visited again.
 				spawnedObstacles.RemoveAt(i);
+				i--;
 			}
 		}
 	}

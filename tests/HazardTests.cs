@@ -23,7 +23,9 @@ namespace Tests
             var tire = new List<float>();
             var obstacles = new Dictionary<GameObject, Vector3>();
             var stingers = new Dictionary<GameObject, Vector3>();
-            int spawnedHigh = 0, removedAtTheEnd = 0, stung = 0;
+            var spawned = new List<Vector3>();
+            var steps = new List<float>();
+            int removedAtTheEnd = 0, stung = 0;
             play.Run("click icon_Parachute", "key space 0.4", "wait 0.5");
             var ant = Play.Get<CannonMovement>("CannonBase").firedObject;
             var toAnt = (ant.transform.position - bee.position).normalized;
@@ -34,7 +36,8 @@ namespace Tests
                 swing.Add(Signed(Find("SwingSetPivot").localEulerAngles.x));
                 tire.Add(Signed(Find("TireSwingPivot").eulerAngles.z));
                 foreach (var o in GameObject.FindGameObjectsWithTag("Obstacle"))
-                    if (!obstacles.ContainsKey(o) && o.transform.position.y == 115) spawnedHigh++;
+                    if (obstacles.TryGetValue(o, out var last)) steps.Add(Vector3.Distance(o.transform.position, last));
+                    else spawned.Add(o.transform.position);
                 foreach (var (o, last) in obstacles.ToList())
                     if (o == null && Vector3.Distance(last, Find("StraightPathDestroyPoint").position) < 60) removedAtTheEnd++;
                 foreach (var (s, last) in stingers.ToList())
@@ -44,8 +47,11 @@ namespace Tests
             }
             Assert.All(turning.Zip(start), p => Assert.True(Vector3.Distance(Find(p.First).forward + Find(p.First).up * 2, p.Second) > 0.2f));
             Assert.True(Find("FrogTonguePoint").localScale.y > tongue.y + 100);
+            Assert.Contains(" scale " + Find("FrogTonguePoint").lossyScale, play.Screen());
             Assert.All(new[] { swing.Max(), tire.Max(), -swing.Min(), -tire.Min() }, a => Assert.InRange(a, 38, 41));
-            Assert.True(spawnedHigh > 0 && removedAtTheEnd > 0);
+            Assert.True(spawned.Count > 1 && removedAtTheEnd > 0);
+            Assert.All(spawned, p => Assert.True(p.x >= -330 && p.x <= -270 + 12.5f && p.y == 115 && p.z == 590));
+            Assert.All(steps, step => Assert.Equal(12.5f, step, 1));
             Assert.True(stung > 0);
         }
     }
