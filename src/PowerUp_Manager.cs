@@ -74,9 +74,9 @@ public class PowerUp_Manager : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		// E swaps only with controls enabled and when zone or level is 1 or both slots are filled.
+		// E swaps only with controls enabled and both slots filled, as GUI_PowerUp1/2 do.
 		// The zone/level gate also applies: zone 0 level 0, zone 1 from level 2, or zone 2 and up.
-		if (UnityEngine.Input.GetKeyDown("e") && (ourZone == 1 || ourLevel == 1 || (!(powerUp1 == null) && !(powerUp2 == null))) && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(EscapeWindowScript, "disableControls"), false) && ((ourZone >= 1 && ourLevel >= 2) || (ourZone == 0 && ourLevel == 0) || ourZone >= 2))
+		if (UnityEngine.Input.GetKeyDown("e") && !(powerUp1 == null) && !(powerUp2 == null) && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(EscapeWindowScript, "disableControls"), false) && ((ourZone >= 1 && ourLevel >= 2) || (ourZone == 0 && ourLevel == 0) || ourZone >= 2))
 		{
 			// Before swapping, whatever the outgoing power-up is doing is stopped; each script may
 			// be null if UpdateObjectToFire has not yet run.

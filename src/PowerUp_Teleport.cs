@@ -60,10 +60,12 @@ public class PowerUp_Teleport : MonoBehaviour
 		if (((dynamic)PUManagerScript).activePowerUp == null)
 				return;
 				
-		// After impact the ghost state is left as it is, so any colliders turned into triggers
-		// stay that way.
-		if (((dynamic)CannonMovementScript).firedObject.GetComponent("PlayerMovementControls").hasCollided)
+		// After impact the ant leaves ghost mode, so the colliders turned into triggers are solid
+		// again.
+		if (((dynamic)CannonMovementScript).firedObject.GetComponent("PlayerMovementControls").hasCollided) {
+			LookAtMeImNotAGhost();
 			return;
+		}
 		
 		//This powerup is active
 		if (((dynamic)PUManagerScript).activePowerUp == gameObject) {

@@ -101,33 +101,46 @@ namespace Tests
         [Fact]
         public void GhostTurnsObstaclesIntoTriggersWhileHeld()
         {
-            using var play = new Play(AllUnlocked);
-            var ant = Fly(play, 3, 1, "icon_Teleport", "icon_Parachute");
-            var stomach = ant.transform.Find("Ant_Skeleton").Find("Stomach").renderer;
-            Input.SetKey("space", true);
-            play.Run("wait 0.5");
-            Assert.True(GameObject.Find("Bird").collider.isTrigger && GameObject.Find("Dolphin").collider.isTrigger && GameObject.Find("Pond").collider.isTrigger);
-            Assert.Equal("ghostMaterial", stomach.material.name);
-            Assert.InRange(Hud("GUI_PowerBar1_Red").pixelInset.width, -17.8f, -17.7f);
-            Input.SetKey("space", false);
-            play.Run("wait 0.1");
-            Assert.False(GameObject.Find("Bird").collider.isTrigger);
-            Assert.Equal("antMaterial", stomach.material.name);
-            Input.SetKey("space", true);
-            play.Run("wait 1.7");
-            Input.SetKey("space", false);
-            Assert.True(Hud("GUI_RedX1").enabled);
-            Assert.False(GameObject.Find("Pond").collider.isTrigger);
+            using (var play = new Play(AllUnlocked))
+            {
+                var ant = Fly(play, 3, 1, "icon_Teleport", "icon_Parachute");
+                var stomach = ant.transform.Find("Ant_Skeleton").Find("Stomach").renderer;
+                Input.SetKey("space", true);
+                play.Run("wait 0.5");
+                Assert.True(GameObject.Find("Bird").collider.isTrigger && GameObject.Find("Dolphin").collider.isTrigger && GameObject.Find("Pond").collider.isTrigger);
+                Assert.Equal("ghostMaterial", stomach.material.name);
+                Assert.Contains("object Stomach at " + stomach.transform.position + " rot " + stomach.transform.eulerAngles + " material ghostMaterial", play.Screen());
+                Assert.InRange(Hud("GUI_PowerBar1_Red").pixelInset.width, -17.8f, -17.7f);
+                Input.SetKey("space", false);
+                play.Run("wait 0.1");
+                Assert.False(GameObject.Find("Bird").collider.isTrigger);
+                Assert.Equal("antMaterial", stomach.material.name);
+                Input.SetKey("space", true);
+                play.Run("wait 1.7");
+                Input.SetKey("space", false);
+                Assert.True(Hud("GUI_RedX1").enabled);
+                Assert.False(GameObject.Find("Pond").collider.isTrigger);
+            }
+            using (var landing = new Play(AllUnlocked))
+            {
+                landing.Level(3, 1);
+                landing.Run("click icon_Teleport", "click icon_Parachute", "key space 0.2", "wait 1", "key space 1", "wait 0.1");
+                Assert.False(GameObject.Find("Pond").collider.isTrigger);
+                landing.Run("wait 5", "key space 0.2", "wait 2.5");
+                Assert.True(Cannon.objectIsLoaded);
+            }
         }
-
+    
         [Fact]
         public void SwapMovesTheActiveSlotWhereTheLevelAllows()
         {
             using (var play = new Play(AllUnlocked))
             {
                 play.Level(1, 3);
-                play.Run("click icon_Jetpack", "click icon_Parachute", "key e");
+                play.Run("click icon_Jetpack", "key e", "click icon_Parachute");
                 var manager = Play.Get<PowerUp_Manager>("MAIN");
+                Assert.Same(manager.powerUp1, manager.activePowerUp);
+                play.Run("key e");
                 Assert.Same(manager.powerUp2, manager.activePowerUp);
                 Assert.Equal((56f, 96f), (Hud("GUI_PowerUp1").pixelInset.width, Hud("GUI_PowerUp2").pixelInset.width));
                 Assert.Equal((60f, 100f), (Hud("GUI_PowerBar1").pixelInset.width, Hud("GUI_PowerBar2").pixelInset.width));
