@@ -97,13 +97,13 @@ public class CamControls : MonoBehaviour
             
 			}
                   
-			// Both pitch checks can pass in the same frame, so the mouse Y input may be applied
-			// twice.
-			if(!(this.transform.eulerAngles.x >= this.clampUp))
+			// The down check runs only when the up check fails, so the mouse Y input is applied
+			// at most once a frame.
+			if(!(this.transform.eulerAngles.x >= this.clampUp)){
 				if(!(this.transform.eulerAngles.x <= -1))
 					this.transform.Rotate(Vector3.right * this.lookSensitivity * -Input.GetAxis("Mouse Y"));
-             
-			if(!(this.transform.eulerAngles.x <= this.clampDown))
+			}
+			else if(!(this.transform.eulerAngles.x <= this.clampDown))
 				this.transform.Rotate(Vector3.right * this.lookSensitivity * -Input.GetAxis("Mouse Y"));
                 
 			// If pitch ends up just past a limit (within 30 degrees), it is snapped back 0.1

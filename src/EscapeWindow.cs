@@ -210,8 +210,8 @@ public class EscapeWindow : MonoBehaviour
         // Restart Level    
         if (GUI.Button(new Rect((windowWidth / 2) - 40, 75, 80, 20), "Restart", buttonStyle)) {
             // Reloading the current scene by name also drops this component, so the pause flags do
-            // not carry over. Time.timeScale is not touched here and stays at 0 through the
-            // reload.
+            // not carry over. Time.timeScale is not touched here; it stays at 0 through the reload
+            // until the new level's CannonMovement.Reload sets it back to 1.
             Application.LoadLevel(Application.loadedLevelName);
         }
 

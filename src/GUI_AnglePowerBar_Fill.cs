@@ -67,9 +67,9 @@ public class GUI_AnglePowerBar_Fill : MonoBehaviour
 
 	public virtual void ModifyTextureDown ()
 	{
-		// Clears from the top down to height * currAngle / 75; the first pass starts at row
-		// height, one past the last row.
-		var  i = anglePowerBar_Fill_Alpha.height;for (; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", i, RuntimeServices.InvokeBinaryOperator("op_Multiply", anglePowerBar_Fill_Alpha.height, RuntimeServices.InvokeBinaryOperator("op_Division", UnityRuntimeServices.GetProperty(this.cannonAngleScript, "currAngle"), 75f)))); i--) {
+		// Clears from the top row down to height * currAngle / 75, the first row that
+		// ModifyTextureUp does not fill.
+		var  i = anglePowerBar_Fill_Alpha.height - 1;for (; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", i, RuntimeServices.InvokeBinaryOperator("op_Multiply", anglePowerBar_Fill_Alpha.height, RuntimeServices.InvokeBinaryOperator("op_Division", UnityRuntimeServices.GetProperty(this.cannonAngleScript, "currAngle"), 75f)))); i--) {
 			var  j = 0;for (; j < anglePowerBar_Fill_Alpha.width; j++) {
 				anglePowerBar_Fill_Alpha.SetPixel(j, i, Color.clear);
 			}

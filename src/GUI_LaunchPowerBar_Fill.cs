@@ -48,7 +48,7 @@ public class GUI_LaunchPowerBar_Fill : MonoBehaviour
 			}
 			launchPowerBar_Fill_Alpha.Apply();
 		} else {
-			var  i = launchPowerBar_Fill_Alpha.height;for (; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", i, RuntimeServices.InvokeBinaryOperator("op_Multiply", launchPowerBar_Fill_Alpha.height, UnityRuntimeServices.GetProperty(this.cannonMovementScript, "powerLaunch")))); i--) {
+			var  i = launchPowerBar_Fill_Alpha.height - 1;for (; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", i, RuntimeServices.InvokeBinaryOperator("op_Multiply", launchPowerBar_Fill_Alpha.height, UnityRuntimeServices.GetProperty(this.cannonMovementScript, "powerLaunch")))); i--) {
 				var  j = 0;for (; j < launchPowerBar_Fill_Alpha.width; j++) {
 					launchPowerBar_Fill_Alpha.SetPixel(j, i, Color.clear);
 				}

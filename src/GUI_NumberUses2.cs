@@ -21,7 +21,7 @@ public class GUI_NumberUses2 : MonoBehaviour
 		objectToFire = ((dynamic)GameObject.Find("CannonBase").GetComponent("CannonMovement")).objectToFire;
 		// Start only resolves the parachute and teleport children when an object to fire exists,
 		// so they may stay null.
-		if ((bool)(dynamic)objectToFire)
+		if (Boo.Lang.Runtime.RuntimeServices.ToBool(objectToFire))
 		{
 			PowerUpParachute = ((dynamic)((dynamic)objectToFire).transform.Find("Parachute")).gameObject;
 			PowerUpTeleport = ((dynamic)((dynamic)objectToFire).transform.Find("Teleport")).gameObject;

@@ -31,7 +31,7 @@ public class GUI_PowerBar1_Red : MonoBehaviour
 		objectToFire = ((dynamic)GameObject.Find("CannonBase").GetComponent("CannonMovement")).objectToFire;
 		// The power-up children are only resolved while something is loaded. Otherwise they stay
 		// null.
-		if ((bool)(dynamic)objectToFire)
+		if (Boo.Lang.Runtime.RuntimeServices.ToBool(objectToFire))
 		{
 			PowerUpJetPack = ((dynamic)((dynamic)objectToFire).transform.Find("Jetpack")).gameObject;
 			PowerUpTimeSlow = ((dynamic)((dynamic)objectToFire).transform.Find("TimeSlow")).gameObject;
@@ -60,7 +60,7 @@ public class GUI_PowerBar1_Red : MonoBehaviour
 	public virtual void ResizeRedBar()
 	{
 		// The cached objects can be destroyed, so they are looked up again before use.
-		if (GUI_PowerUp1 == null || GUI_PowerUpBar1 == null)
+		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GUI_PowerUp1, (object) null) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GUI_PowerUpBar1, (object) null))
 		{
 			GUI_PowerUp1 = GameObject.Find("GUI_PowerUp1");
 			GUI_PowerUp1Script = GameObject.Find("GUI_PowerUp1").GetComponent("GUI_PowerUp1");

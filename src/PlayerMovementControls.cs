@@ -352,9 +352,9 @@ public class PlayerMovementControls : MonoBehaviour
 							GetComponent<Rigidbody>().AddForce(new Vector3(GetComponent<Rigidbody>().velocity.x, 0f, GetComponent<Rigidbody>().velocity.z).normalized * (float)(0 - controlForwardVelocity) * Time.deltaTime, ForceMode.Acceleration);
 						}
 					}
-					// TimeSlow braking applies its own push here. With any other power-up, the
+					// The parachute brakes above and TimeSlow here; with any other power-up the
 					// following else branch applies the braking push.
-					if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(PUManagerScript, "activePowerUp"), "name"), "TimeSlow"))
+					else if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(PUManagerScript, "activePowerUp"), "name"), "TimeSlow"))
 					{
 						if (Time.timeScale == 1f)
 						{

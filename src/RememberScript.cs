@@ -50,9 +50,8 @@ public class RememberScript : MonoBehaviour
 		}
 		if (counter > 1)
 		{
-			// Find returns one match by name with no guaranteed order, so it may remove the older
-			// instance rather than this one.
-			Destroy(GameObject.Find("RememberScript"));
+			// This copy is the newer one, so it goes and the persistent one keeps the progress.
+			Destroy(gameObject);
 		}
 		else
 		{

@@ -89,7 +89,7 @@ public class SwingSet : MonoBehaviour
             else
             {
                 CalculateSpeed_LeftLerpingInwards();
-                tireSwingPivot.transform.localEulerAngles = Vector3.RotateTowards(new Vector3(tireSwingPivot.transform.localEulerAngles.x, 0, 0), new Vector3(0, 0, 0), -30 * Time.deltaTime, -30 * Time.deltaTime);
+                tireSwingPivot.transform.localEulerAngles = Vector3.RotateTowards(new Vector3(tireSwingPivot.transform.localEulerAngles.x, 0, 0), new Vector3(0, 0, 0), -lerpingSpeed * Time.deltaTime, -lerpingSpeed * Time.deltaTime);
             }
         }
         if (isLerpingToLeftSide)
@@ -109,7 +109,7 @@ public class SwingSet : MonoBehaviour
             else
             {
                 CalculateSpeed_RightLerpingInwards();
-                tireSwingPivot.transform.localEulerAngles = Vector3.RotateTowards(new Vector3(tireSwingPivot.transform.localEulerAngles.x, 0, 0), new Vector3(0, 0, 0), 30 * Time.deltaTime, 30 * Time.deltaTime);
+                tireSwingPivot.transform.localEulerAngles = Vector3.RotateTowards(new Vector3(tireSwingPivot.transform.localEulerAngles.x, 0, 0), new Vector3(0, 0, 0), lerpingSpeed * Time.deltaTime, lerpingSpeed * Time.deltaTime);
                 // Near the centre the angle is moved to 359.9 so that the outward branch, which
                 // only accepts 320 to 359.9 or exactly 0, picks it up on the next frame.
                 if (tireSwingPivot.transform.localEulerAngles.x < 0.1F)

@@ -79,7 +79,7 @@ public class TireSwing : MonoBehaviour
             else
             {
                 CalculateSpeed_LeftLerpingInwards();
-                tireSwingPivot.transform.eulerAngles = Vector3.RotateTowards(new Vector3(0, 0, tireSwingPivot.transform.eulerAngles.z), new Vector3(0, 0, 0), -30 * Time.deltaTime, -30 * Time.deltaTime);
+                tireSwingPivot.transform.eulerAngles = Vector3.RotateTowards(new Vector3(0, 0, tireSwingPivot.transform.eulerAngles.z), new Vector3(0, 0, 0), -lerpingSpeed * Time.deltaTime, -lerpingSpeed * Time.deltaTime);
             }
         }
         if (isLerpingToLeftSide)
@@ -98,7 +98,7 @@ public class TireSwing : MonoBehaviour
             else
             {
                 CalculateSpeed_RightLerpingInwards();
-                tireSwingPivot.transform.eulerAngles = Vector3.RotateTowards(new Vector3(0, 0, tireSwingPivot.transform.eulerAngles.z), new Vector3(0, 0, 0), 30 * Time.deltaTime, 30 * Time.deltaTime);
+                tireSwingPivot.transform.eulerAngles = Vector3.RotateTowards(new Vector3(0, 0, tireSwingPivot.transform.eulerAngles.z), new Vector3(0, 0, 0), lerpingSpeed * Time.deltaTime, lerpingSpeed * Time.deltaTime);
                 // The centre is moved to 359.9 so the next frame falls into the outward range of
                 // 320 to 359.9.
                 if (tireSwingPivot.transform.eulerAngles.z < 0.1F)

@@ -19,8 +19,8 @@ public class frogTongueTest : MonoBehaviour
     public virtual void Update()
     {
         Transform tongueTransform = ((GameObject)frogTonguePoint).transform;
-        // Scale grows along the object's up direction by 15 units per second without limit, so the
+        // Scale grows along the tongue's own up axis by 15 units per second without limit, so the
         // tongue keeps lengthening for as long as this runs.
-        tongueTransform.localScale = tongueTransform.localScale + transform.up.normalized * 15 * Time.deltaTime;
+        tongueTransform.localScale = tongueTransform.localScale + Vector3.up * 15 * Time.deltaTime;
     }
 }

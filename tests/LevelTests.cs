@@ -76,6 +76,10 @@ namespace Tests
             Assert.NotNull(selection.selection1);
             Input.SetKey("space", false);
             play.Run("wait 0.1");
+            // Started before the cannon has loaded an ant, the slot 2 count and the red bar still set up.
+            Cannon.objectToFire = null;
+            Play.Get<GUI_NumberUses2>("GUI_NumberUses2").Start();
+            Play.Get<GUI_PowerBar1_Red>("GUI_PowerBar1_Red").Start();
         }
 
         [Fact]
