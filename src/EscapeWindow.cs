@@ -95,14 +95,10 @@ public class EscapeWindow : MonoBehaviour
 
     public virtual void Update()
     {
-        // Holds true so that the equality test below compares the controls flag against a stored
-        // value.
-        bool _true_ = true;
-
         // While the escape (ESC) key is pressed...
         if (Input.GetKeyDown(KeyCode.Escape)) {
             // If the "Controls Window" is showing...
-            if (shouldControlsWindowShow == _true_) {
+            if (shouldControlsWindowShow) {
                 // Disable the "Controls Window" and enable the "Escape Window"
                 shouldControlsWindowShow = false;
                 // Escape on the controls screen goes back to the pause menu and leaves the game

@@ -24,9 +24,9 @@ public class GUI_PowerBar2 : MonoBehaviour
     v.x = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(x);
     base.transform.position = v;
     object y = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(GUI_PowerUp2, "transform"), "position"), "y"), 0.09f);
-    Vector3 v_1 = base.transform.position;
-    v_1.y = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(y);
-    base.transform.position = v_1;
+    v = base.transform.position;
+    v.y = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(y);
+    base.transform.position = v;
   }
   
   /// <summary>
@@ -89,9 +89,9 @@ public class GUI_PowerBar2 : MonoBehaviour
     pixelInset.x = x;
     base.guiTexture.pixelInset = pixelInset;
     float yOffset = -(base.guiTexture.pixelInset.height / 2);
-    Rect pixelInset_1 = base.guiTexture.pixelInset;
-    pixelInset_1.y = yOffset;
-    base.guiTexture.pixelInset = pixelInset_1;
+    pixelInset = base.guiTexture.pixelInset;
+    pixelInset.y = yOffset;
+    base.guiTexture.pixelInset = pixelInset;
   }
   
   public virtual void Main()

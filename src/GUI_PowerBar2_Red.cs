@@ -50,9 +50,9 @@ public class GUI_PowerBar2_Red : MonoBehaviour
     // The fill starts 0.09 above the slot, the same offset GUI_PowerBar2 uses in Start. This keeps
     // the two bars stacked until the first resize.
     object y = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(GUI_PowerUp2, "transform"), "position"), "y"), 0.09f);
-    Vector3 v_1 = base.transform.position;
-    v_1.y = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(y);
-    base.transform.position = v_1;
+    v = base.transform.position;
+    v.y = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(y);
+    base.transform.position = v;
   }
   
   public virtual void ResizeRedBar()
@@ -108,9 +108,9 @@ public class GUI_PowerBar2_Red : MonoBehaviour
     base.guiTexture.pixelInset = pixelInset;
     // The height is centred on the transform. For example, a 16 px fill gets y = -8.
     float yOffset = -(base.guiTexture.pixelInset.height / 2);
-    Rect pixelInset_1 = base.guiTexture.pixelInset;
-    pixelInset_1.y = yOffset;
-    base.guiTexture.pixelInset = pixelInset_1;
+    pixelInset = base.guiTexture.pixelInset;
+    pixelInset.y = yOffset;
+    base.guiTexture.pixelInset = pixelInset;
   }
 
   /// <summary>
@@ -133,40 +133,40 @@ public class GUI_PowerBar2_Red : MonoBehaviour
       // -1 would give -94.7, so it is held at -71.
       if (!(base.guiTexture.pixelInset.width >= -71f))
       {
-        Rect pixelInset_1 = base.guiTexture.pixelInset;
-        pixelInset_1.width = -71f;
-        base.guiTexture.pixelInset = pixelInset_1;
+        pixelInset = base.guiTexture.pixelInset;
+        pixelInset.width = -71f;
+        base.guiTexture.pixelInset = pixelInset;
       }
     }
     else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityScript.Lang.UnityRuntimeServices.GetProperty(PowerUp_ManagerScript, "powerUp2"), UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(CannonMovementScript, "PowerUpTimeSlow"), "gameObject")))
     {
       // The time-slow fill width is (t - 1) * 71. It is 0 at t = 1, -35.5 at t = 0.5, and -71 at t
       // = 0, so this power-up covers the same -71 span over one unit of time.
-      object lhs_1 = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", PowerUpTimeLeft, 1f), -71);
-      object x_3 = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", lhs_1, -1.0f);
-      Rect pixelInset_2 = base.guiTexture.pixelInset;
-      pixelInset_2.width = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(x_3);
-      base.guiTexture.pixelInset = pixelInset_2;
+      object lhs = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", PowerUpTimeLeft, 1f), -71);
+      object x = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", lhs, -1.0f);
+      Rect pixelInset = base.guiTexture.pixelInset;
+      pixelInset.width = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(x);
+      base.guiTexture.pixelInset = pixelInset;
       if (!(base.guiTexture.pixelInset.width >= -71f))
       {
-        Rect pixelInset_3 = base.guiTexture.pixelInset;
-        pixelInset_3.width = -71f;
-        base.guiTexture.pixelInset = pixelInset_3;
+        pixelInset = base.guiTexture.pixelInset;
+        pixelInset.width = -71f;
+        base.guiTexture.pixelInset = pixelInset;
       }
     }
     else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityScript.Lang.UnityRuntimeServices.GetProperty(PowerUp_ManagerScript, "powerUp2"), UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(CannonMovementScript, "PowerUpTeleport"), "gameObject")))
     {
       // The teleport fill width is (t - 2) * 71 / 2. It is 0 at t = 2 and -71 at t = 0.
-      object lhs_2 = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", PowerUpTimeLeft, 2f), -71);
-      object x_5 = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", lhs_2, -2.0f);
-      Rect pixelInset_4 = base.guiTexture.pixelInset;
-      pixelInset_4.width = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(x_5);
-      base.guiTexture.pixelInset = pixelInset_4;
+      object lhs = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", PowerUpTimeLeft, 2f), -71);
+      object x = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Division", lhs, -2.0f);
+      Rect pixelInset = base.guiTexture.pixelInset;
+      pixelInset.width = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(x);
+      base.guiTexture.pixelInset = pixelInset;
       if (!(base.guiTexture.pixelInset.width >= -71f))
       {
-        Rect pixelInset_5 = base.guiTexture.pixelInset;
-        pixelInset_5.width = -71f;
-        base.guiTexture.pixelInset = pixelInset_5;
+        pixelInset = base.guiTexture.pixelInset;
+        pixelInset.width = -71f;
+        base.guiTexture.pixelInset = pixelInset;
       }
     }
   }

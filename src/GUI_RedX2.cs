@@ -33,44 +33,29 @@ public class GUI_RedX2 : MonoBehaviour
         // Start may not have run yet when ResizeX is first called, so the lookup is repeated here.
         if (RuntimeServices.EqualityOperator(GUI_PowerUp2Script, null))
             GUI_PowerUp2Script = GameObject.Find("GUI_PowerUp2").GetComponent("GUI_PowerUp2");
-        int num;
-        int num2;
-        int num3;
-        int num4;
+        Rect pixelInset;
         // Active power-up gets a 96x96 marker, inactive a 56x56 one.
         if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(GUI_PowerUp2Script, "isActive")))
         {
-            num = 96;
             // pixelInset is a struct, so each change is made on a copy and assigned back.
-            var pixelInset = guiTexture.pixelInset;
-            float num5 = pixelInset.width = num;
-            Rect rect = guiTexture.pixelInset = pixelInset;
-            num2 = 96;
             pixelInset = guiTexture.pixelInset;
-            num5 = pixelInset.height = num2;
-            rect = guiTexture.pixelInset = pixelInset;
+            pixelInset.width = 96;
+            pixelInset.height = 96;
+            guiTexture.pixelInset = pixelInset;
         }
         else
         {
-            num3 = 56;
-            var pixelInset = guiTexture.pixelInset;
-            float num5 = pixelInset.width = num3;
-            Rect rect = guiTexture.pixelInset = pixelInset;
-            num4 = 56;
             pixelInset = guiTexture.pixelInset;
-            num5 = pixelInset.height = num4;
-            rect = guiTexture.pixelInset = pixelInset;
+            pixelInset.width = 56;
+            pixelInset.height = 56;
+            guiTexture.pixelInset = pixelInset;
         }
         // Offsets are taken after the size is set so the marker stays centred; a 56 wide marker
         // gets x = -28.
-        float num6 = -(guiTexture.pixelInset.width / 2);
-        var pixelInset2 = guiTexture.pixelInset;
-        float num7 = pixelInset2.x = num6;
-        Rect rect2 = guiTexture.pixelInset = pixelInset2;
-        num6 = -(guiTexture.pixelInset.height / 2);
-        pixelInset2 = guiTexture.pixelInset;
-        num7 = pixelInset2.y = num6;
-        rect2 = guiTexture.pixelInset = pixelInset2;
+        pixelInset = guiTexture.pixelInset;
+        pixelInset.x = -(pixelInset.width / 2);
+        pixelInset.y = -(pixelInset.height / 2);
+        guiTexture.pixelInset = pixelInset;
     }
 
     public void Main()

@@ -32,13 +32,12 @@ public class HUDDistance : MonoBehaviour
         if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(CannonMovementScript, "objectToFire")))
         {
             // Height is dropped so only horizontal distance counts; (3,9,4) to (0,0,0) gives 5.
-            Vector3 vector = new Vector3((float) RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(CannonMovementScript, "objectToFire"), "transform"), "position"), "x")),
+            Vector3 flatPosition = new Vector3(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(CannonMovementScript, "objectToFire"), "transform"), "position"), "x")),
                 0,
-                (float) RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(CannonMovementScript, "objectToFire"), "transform"), "position"), "z")));
-            Vector3 vector2 = new Vector3(targetPos.x, 0, targetPos.z);
-            float num = Vector3.Distance(vector, vector2);
+                RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(CannonMovementScript, "objectToFire"), "transform"), "position"), "z")));
+            Vector3 flatTarget = new Vector3(targetPos.x, 0, targetPos.z);
+            dist = Vector3.Distance(flatPosition, flatTarget);
             distanceToTarget = Vector3.Distance((Vector3) UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(CannonMovementScript, "objectToFire"), "transform"), "position"), targetPos);
-            dist = num;
             // Rounded to a whole number so the readout shows no decimals; 74.6 becomes 75 and is
             // shown.
             dist = Mathf.Round(dist);

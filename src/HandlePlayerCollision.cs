@@ -77,7 +77,7 @@ public class HandlePlayerCollision : MonoBehaviour
 	{
 		// Random.Range with int arguments excludes the upper bound, so this yields 1 or 2, giving
 		// each food line an equal chance.
-		System.Double number = UnityEngine.Random.Range(1, 3);
+		int number = UnityEngine.Random.Range(1, 3);
 
 
 		// A food line is skipped while the target-acquired line is still playing, so two voice
@@ -104,7 +104,7 @@ public class HandlePlayerCollision : MonoBehaviour
 	{
 		// Integer Range(1, 4) yields 1, 2 or 3, one value per crash line below; the upper bound
 		// itself is never returned.
-		System.Double number = UnityEngine.Random.Range(1, 4);
+		int number = UnityEngine.Random.Range(1, 4);
 
 		if(number == 1) {
 
@@ -145,31 +145,28 @@ public class HandlePlayerCollision : MonoBehaviour
 		
 		// The jetpack, wings and parachute are hidden on any contact, before the hit is
 		// classified, so even an unrecognised object ends the flight look.
-		System.Boolean renderValue = false;
-		System.Object getComponent = UnityRuntimeServices.Invoke((UnityRuntimeServices.GetProperty(playerCollider, "transform")), "Find", new System.Object[]{"Jetpack"}, typeof(UnityEngine.MonoBehaviour));
-		System.Object jetpackRenderer = (UnityRuntimeServices.GetProperty((System.Object)getComponent, "renderer"));
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(jetpackRenderer, "enabled", renderValue);
+		System.Object jetpackTransform = UnityRuntimeServices.Invoke((UnityRuntimeServices.GetProperty(playerCollider, "transform")), "Find", new System.Object[]{"Jetpack"}, typeof(UnityEngine.MonoBehaviour));
+		System.Object jetpackRenderer = (UnityRuntimeServices.GetProperty(jetpackTransform, "renderer"));
+		Boo.Lang.Runtime.RuntimeServices.SetProperty(jetpackRenderer, "enabled", false);
 		// Pushes the changed renderer back to its owner as dynamic UnityScript does for value-type
 		// members; each of the three blocks repeats this step.
 		UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{ 
-			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange( getComponent, "renderer", jetpackRenderer)}); 
+			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange( jetpackTransform, "renderer", jetpackRenderer)}); 
 			
 		
 		
-		System.Boolean render = false;
-		System.Object wingsComponent = UnityRuntimeServices.Invoke((UnityRuntimeServices.GetProperty((System.Object)playerCollider, "transform")), "Find", new System.Object[]{"Wings"}, typeof(UnityEngine.MonoBehaviour));
-		System.Object wingsRenderer = (UnityRuntimeServices.GetProperty((System.Object)wingsComponent, "renderer"));
+		System.Object wingsTransform = UnityRuntimeServices.Invoke((UnityRuntimeServices.GetProperty(playerCollider, "transform")), "Find", new System.Object[]{"Wings"}, typeof(UnityEngine.MonoBehaviour));
+		System.Object wingsRenderer = (UnityRuntimeServices.GetProperty(wingsTransform, "renderer"));
 		
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(wingsRenderer, "enabled", render);
+		Boo.Lang.Runtime.RuntimeServices.SetProperty(wingsRenderer, "enabled", false);
 		UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{ 
-			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange( wingsComponent, "renderer", wingsRenderer)}); 
+			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange( wingsTransform, "renderer", wingsRenderer)}); 
 			
-		System.Boolean alsoRender = false;	
-		System.Object parachuteComponent = UnityRuntimeServices.Invoke((UnityRuntimeServices.GetProperty((System.Object)playerCollider, "transform")), "Find", new System.Object[]{"Parachute"}, typeof(UnityEngine.MonoBehaviour));
-		System.Object parachuteRenderer = (UnityRuntimeServices.GetProperty((System.Object)parachuteComponent, "renderer"));
-		Boo.Lang.Runtime.RuntimeServices.SetProperty (parachuteRenderer, "enabled", alsoRender);
+		System.Object parachuteTransform = UnityRuntimeServices.Invoke((UnityRuntimeServices.GetProperty(playerCollider, "transform")), "Find", new System.Object[]{"Parachute"}, typeof(UnityEngine.MonoBehaviour));
+		System.Object parachuteRenderer = (UnityRuntimeServices.GetProperty(parachuteTransform, "renderer"));
+		Boo.Lang.Runtime.RuntimeServices.SetProperty (parachuteRenderer, "enabled", false);
 		UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{ 
-			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange( parachuteComponent, "renderer", parachuteRenderer)}); 
+			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange( parachuteTransform, "renderer", parachuteRenderer)}); 
 			
 		
 		

@@ -35,17 +35,15 @@ public class KongregateAPI : MonoBehaviour
     /// </summary>
     public virtual bool isUserGuest()
     {
-        int i;
         if (username == "Guest")
         {
             forceGuestToLogin();
-            i = 1;
+            return true;
         }
         else
         {
-            i = 0;
+            return false;
         }
-        return i != 0;
     }
 
     public virtual void LoadUpKongregateAPI()
@@ -68,19 +66,19 @@ public class KongregateAPI : MonoBehaviour
         isKongregate = true;
         // The page sends "userId|username|authToken"; a string with fewer than three parts makes
         // the index lookups below fail.
-        object expression = UnityRuntimeServices.Invoke(userInfoString, "Split", new object[] { "|"[0] }, typeof(MonoBehaviour));
-        userId = RuntimeServices.UnboxInt32(UnityRuntimeServices.Invoke(typeof(UnityBuiltins), "parseInt", new object[] { RuntimeServices.GetSlice(expression, string.Empty, new object[] { 0 }) }, typeof(MonoBehaviour)));
-        username = (string)RuntimeServices.Coerce(RuntimeServices.GetSlice(expression, string.Empty, new object[] { 1 }), typeof(string));
-        gameAuthToken = (string)RuntimeServices.Coerce(RuntimeServices.GetSlice(expression, string.Empty, new object[] { 2 }), typeof(string));
+        object userInfo = UnityRuntimeServices.Invoke(userInfoString, "Split", new object[] { "|"[0] }, typeof(MonoBehaviour));
+        userId = RuntimeServices.UnboxInt32(UnityRuntimeServices.Invoke(typeof(UnityBuiltins), "parseInt", new object[] { RuntimeServices.GetSlice(userInfo, string.Empty, new object[] { 0 }) }, typeof(MonoBehaviour)));
+        username = (string)RuntimeServices.Coerce(RuntimeServices.GetSlice(userInfo, string.Empty, new object[] { 1 }), typeof(string));
+        gameAuthToken = (string)RuntimeServices.Coerce(RuntimeServices.GetSlice(userInfo, string.Empty, new object[] { 2 }), typeof(string));
         isUserGuest();
     }
 
     public virtual void OnKongregateUserSignedIn(object userInfoString)
     {
-        object expression = UnityRuntimeServices.Invoke(userInfoString, "Split", new object[] { "|"[0] }, typeof(MonoBehaviour));
-        userId = RuntimeServices.UnboxInt32(UnityRuntimeServices.Invoke(typeof(UnityBuiltins), "parseInt", new object[] { RuntimeServices.GetSlice(expression, string.Empty, new object[] { 0 }) }, typeof(MonoBehaviour)));
-        username = (string)RuntimeServices.Coerce(RuntimeServices.GetSlice(expression, string.Empty, new object[] { 1 }), typeof(string));
-        gameAuthToken = (string)RuntimeServices.Coerce(RuntimeServices.GetSlice(expression, string.Empty, new object[] { 2 }), typeof(string));
+        object userInfo = UnityRuntimeServices.Invoke(userInfoString, "Split", new object[] { "|"[0] }, typeof(MonoBehaviour));
+        userId = RuntimeServices.UnboxInt32(UnityRuntimeServices.Invoke(typeof(UnityBuiltins), "parseInt", new object[] { RuntimeServices.GetSlice(userInfo, string.Empty, new object[] { 0 }) }, typeof(MonoBehaviour)));
+        username = (string)RuntimeServices.Coerce(RuntimeServices.GetSlice(userInfo, string.Empty, new object[] { 1 }), typeof(string));
+        gameAuthToken = (string)RuntimeServices.Coerce(RuntimeServices.GetSlice(userInfo, string.Empty, new object[] { 2 }), typeof(string));
     }
 
     public virtual void forceGuestToLogin()

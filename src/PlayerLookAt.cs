@@ -34,13 +34,13 @@ public class PlayerLookAt : MonoBehaviour
 			}
 			// The aim point is one unit ahead of the player along its velocity; at position
 			// (0,5,0) with velocity (3,4,0) it is (0.6,5.8,0).
-			object obj = UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.CannonMovementScript, "firedObject"), "transform"), "position");
-			obj = RuntimeServices.InvokeBinaryOperator("op_Addition", obj, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.CannonMovementScript, "firedObject"), "rigidbody"), "velocity"), "normalized"));
+			object aimPoint = UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.CannonMovementScript, "firedObject"), "transform"), "position");
+			aimPoint = RuntimeServices.InvokeBinaryOperator("op_Addition", aimPoint, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.CannonMovementScript, "firedObject"), "rigidbody"), "velocity"), "normalized"));
 			if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(UnityRuntimeServices.GetProperty(this.CannonMovementScript, "firedObject"), "GetComponentInChildren", new object[]{typeof(PowerUp_JetPack)}), "jetpackInUse")))
 			{
 				// With the jetpack, the aim point keeps the player's own height, so only yaw
 				// changes and the player stays level.
-				UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.CannonMovementScript, "firedObject"), "transform"), "LookAt", new object[]{new Vector3(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(obj, "x")), RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.CannonMovementScript, "firedObject"), "transform"), "position"), "y")), RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(obj, "z")))}, typeof(MonoBehaviour));
+				UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.CannonMovementScript, "firedObject"), "transform"), "LookAt", new object[]{new Vector3(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(aimPoint, "x")), RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.CannonMovementScript, "firedObject"), "transform"), "position"), "y")), RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(aimPoint, "z")))}, typeof(MonoBehaviour));
 			}
 			else
 			{
@@ -49,7 +49,7 @@ public class PlayerLookAt : MonoBehaviour
 				{
 					return;
 				}
-				UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.CannonMovementScript, "firedObject"), "transform"), "LookAt", new object[]{new Vector3(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(obj, "x")), RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(obj, "y")), RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(obj, "z")))}, typeof(MonoBehaviour));
+				UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.CannonMovementScript, "firedObject"), "transform"), "LookAt", new object[]{new Vector3(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(aimPoint, "x")), RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(aimPoint, "y")), RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(aimPoint, "z")))}, typeof(MonoBehaviour));
 			}
 		}
 	}

@@ -79,9 +79,9 @@ public class PlayerMovementControls : MonoBehaviour
 			// Gravity is applied by hand each frame from the gravity field. It is scaled by
 			// deltaTime so the fall rate does not depend on frame rate. Setting gravity to 0 on
 			// impact stops it.
-			float num = GetComponent<Rigidbody>().velocity.y - (float)gravity * Time.deltaTime;
+			float newY = GetComponent<Rigidbody>().velocity.y - gravity * Time.deltaTime;
 			Vector3 velocity = GetComponent<Rigidbody>().velocity;
-			velocity.y = num;
+			velocity.y = newY;
 			GetComponent<Rigidbody>().velocity = velocity;
 			// The parachute only lowers the fall cap while it is open. Any other power-up, or a
 			// closed parachute, uses -110.
@@ -104,10 +104,9 @@ public class PlayerMovementControls : MonoBehaviour
 			// parachute, so y at or below it is held at that value.
 			if (!(GetComponent<Rigidbody>().velocity.y > (float)maxGravity))
 			{
-				int num2 = maxGravity;
-				Vector3 velocity2 = GetComponent<Rigidbody>().velocity;
-				velocity2.y = num2;
-				GetComponent<Rigidbody>().velocity = velocity2;
+				velocity = GetComponent<Rigidbody>().velocity;
+				velocity.y = maxGravity;
+				GetComponent<Rigidbody>().velocity = velocity;
 			}
 			// Speeds are capped before predicting the next position, so the sweep covers the
 			// distance actually travelled this frame.
@@ -391,9 +390,8 @@ public class PlayerMovementControls : MonoBehaviour
 		// cut to 280.
 		if (GetComponent<Rigidbody>().velocity.y > maxYVelocity)
 		{
-			float num = maxYVelocity;
 			Vector3 velocity = GetComponent<Rigidbody>().velocity;
-			velocity.y = num;
+			velocity.y = maxYVelocity;
 			GetComponent<Rigidbody>().velocity = velocity;
 		}
 		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(PUManagerScript, "activePowerUp"), "name"), "Parachute") && RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(UnityRuntimeServices.GetProperty(PUManagerScript, "activePowerUp"), "GetComponent", new object[1] { "PowerUp_Parachute" }), "parachuteIsActive")))
@@ -425,7 +423,6 @@ public class PlayerMovementControls : MonoBehaviour
 				GetComponent<Rigidbody>().velocity = transform.TransformDirection(vector);
 			}
 		}
-		object obj = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(CannonMovementScript, "launchDirection"), "transform"), "InverseTransformDirection", new object[1] { GetComponent<Rigidbody>().velocity }, typeof(MonoBehaviour));
 		// The turn window is 60 degrees either side of the cannon's initial rotation. It is
 		// recomputed every call, so it follows changes on the cannon.
 		maximumLeftTurn = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(CannonMovementScript, "initialXRotation"), 60f));
@@ -452,15 +449,15 @@ public class PlayerMovementControls : MonoBehaviour
 		// The cannon's firedObject pitch is mapped from its vertical velocity. At initialYVelocity
 		// it is initialXRotation, and at the fall cap maxGravity it is 320 + (320 -
 		// initialXRotation).
-		object obj = Interpolate(UnityRuntimeServices.GetProperty(CannonMovementScript, "initialYVelocity"), UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(CannonMovementScript, "firedObject"), "rigidbody"), "velocity"), "y"), maxGravity, UnityRuntimeServices.GetProperty(CannonMovementScript, "initialXRotation"), RuntimeServices.InvokeBinaryOperator("op_Addition", 320, RuntimeServices.InvokeBinaryOperator("op_Subtraction", 320, UnityRuntimeServices.GetProperty(CannonMovementScript, "initialXRotation"))));
-		object obj2 = UnityRuntimeServices.GetProperty(CannonMovementScript, "firedObject");
-		object obj3 = UnityRuntimeServices.GetProperty(obj2, "transform");
-		object obj4 = UnityRuntimeServices.GetProperty(obj3, "eulerAngles");
-		RuntimeServices.SetProperty(obj4, "x", obj);
+		object pitch = Interpolate(UnityRuntimeServices.GetProperty(CannonMovementScript, "initialYVelocity"), UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(CannonMovementScript, "firedObject"), "rigidbody"), "velocity"), "y"), maxGravity, UnityRuntimeServices.GetProperty(CannonMovementScript, "initialXRotation"), RuntimeServices.InvokeBinaryOperator("op_Addition", 320, RuntimeServices.InvokeBinaryOperator("op_Subtraction", 320, UnityRuntimeServices.GetProperty(CannonMovementScript, "initialXRotation"))));
+		object firedObject = UnityRuntimeServices.GetProperty(CannonMovementScript, "firedObject");
+		object firedTransform = UnityRuntimeServices.GetProperty(firedObject, "transform");
+		object eulerAngles = UnityRuntimeServices.GetProperty(firedTransform, "eulerAngles");
+		RuntimeServices.SetProperty(eulerAngles, "x", pitch);
 		// eulerAngles is a value type reached through dynamic properties. The edited copy has to
 		// be written back up the chain, through transform to firedObject, or the rotation change
 		// would be lost.
-		UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(obj3, "eulerAngles", obj4), new UnityRuntimeServices.MemberValueTypeChange(obj2, "transform", obj3), new UnityRuntimeServices.MemberValueTypeChange(CannonMovementScript, "firedObject", obj2) });
+		UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(firedTransform, "eulerAngles", eulerAngles), new UnityRuntimeServices.MemberValueTypeChange(firedObject, "transform", firedTransform), new UnityRuntimeServices.MemberValueTypeChange(CannonMovementScript, "firedObject", firedObject) });
 	}
 
 	[DuckTyped]

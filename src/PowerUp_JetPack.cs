@@ -76,10 +76,9 @@ public class PowerUp_JetPack : UnityEngine.MonoBehaviour
 		if (Boo.Lang.Runtime.RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(Boo.Lang.Runtime.RuntimeServices.Invoke(UnityRuntimeServices.GetProperty(CannonMovementScript, "firedObject"), "GetComponent", new object[1] { "PlayerMovementControls" }), "hasCollided")))
 		{
 			UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(jetPackSoundObj, "audio"), "Stop", (object[])new object[0], typeof(UnityEngine.MonoBehaviour));
-			bool enabled = false;
 			object jetpackTransform = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(objectToFire, "transform"), "Find", (object[])new object[1] { "Jetpack" }, typeof(UnityEngine.MonoBehaviour));
 			object jetpackRenderer = UnityRuntimeServices.GetProperty(jetpackTransform, "renderer");
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(jetpackRenderer, "enabled", enabled);
+			Boo.Lang.Runtime.RuntimeServices.SetProperty(jetpackRenderer, "enabled", false);
 			// The renderer is reached through late-bound lookups, so the change is pushed back to
 			// the transform it came from.
 			UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1]
@@ -106,10 +105,9 @@ public class PowerUp_JetPack : UnityEngine.MonoBehaviour
 				}
 				jetpackInUse = true;
 				currAnt.animation.CrossFade("rocket");
-				bool enabled = true;
 				object jetpackTransform = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(objectToFire, "transform"), "Find", (object[])new object[1] { "Jetpack" }, typeof(UnityEngine.MonoBehaviour));
 				object jetpackRenderer = UnityRuntimeServices.GetProperty(jetpackTransform, "renderer");
-				Boo.Lang.Runtime.RuntimeServices.SetProperty(jetpackRenderer, "enabled", enabled);
+				Boo.Lang.Runtime.RuntimeServices.SetProperty(jetpackRenderer, "enabled", true);
 				UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1]
 				{
 					new UnityRuntimeServices.MemberValueTypeChange(jetpackTransform, "renderer", jetpackRenderer)
@@ -175,10 +173,9 @@ public class PowerUp_JetPack : UnityEngine.MonoBehaviour
 				currAnt.animation.CrossFade("wings");
 				transform.Find("JetPack Flames").particleEmitter.emit = false;
 				transform.Find("JetPack Flames2").particleEmitter.emit = false;
-				bool enabled = false;
 				object jetpackTransform = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(objectToFire, "transform"), "Find", (object[])new object[1] { "Jetpack" }, typeof(UnityEngine.MonoBehaviour));
 				object jetpackRenderer = UnityRuntimeServices.GetProperty(jetpackTransform, "renderer");
-				Boo.Lang.Runtime.RuntimeServices.SetProperty(jetpackRenderer, "enabled", enabled);
+				Boo.Lang.Runtime.RuntimeServices.SetProperty(jetpackRenderer, "enabled", false);
 				UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1]
 				{
 					new UnityRuntimeServices.MemberValueTypeChange(jetpackTransform, "renderer", jetpackRenderer)
@@ -197,10 +194,9 @@ public class PowerUp_JetPack : UnityEngine.MonoBehaviour
 			currAnt.animation.CrossFade("wings");
 			transform.Find("JetPack Flames").particleEmitter.emit = false;
 			transform.Find("JetPack Flames2").particleEmitter.emit = false;
-			bool enabled = false;
 			object jetpackTransform = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(objectToFire, "transform"), "Find", (object[])new object[1] { "Jetpack" }, typeof(UnityEngine.MonoBehaviour));
 			object jetpackRenderer = UnityRuntimeServices.GetProperty(jetpackTransform, "renderer");
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(jetpackRenderer, "enabled", enabled);
+			Boo.Lang.Runtime.RuntimeServices.SetProperty(jetpackRenderer, "enabled", false);
 			UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1]
 			{
 				new UnityRuntimeServices.MemberValueTypeChange(jetpackTransform, "renderer", jetpackRenderer)

@@ -48,13 +48,12 @@ public class PowerUp_Wings : MonoBehaviour
 		}), "hasCollided")))
 		{
 			// The same hide steps repeat in three branches; change all of them together.
-			bool wingsEnabled = false;
 			object wings = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(this.objectToFire, "transform"), "Find", new object[1]
 			{
 				"Wings"
 			}, typeof(MonoBehaviour));
 			object wingsRenderer = UnityRuntimeServices.GetProperty(wings, "renderer");
-			RuntimeServices.SetProperty(wingsRenderer, "enabled", (object)wingsEnabled);
+			RuntimeServices.SetProperty(wingsRenderer, "enabled", false);
 			// Writes the renderer back through the dynamic runtime so the enabled change lands on
 			// the wings object.
 			UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1]
@@ -73,13 +72,12 @@ public class PowerUp_Wings : MonoBehaviour
 			}
 			if (this.wingsAreActive)
 			{
-				bool wingsEnabled = true;
 				object wings = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(this.objectToFire, "transform"), "Find", new object[1]
 				{
 					"Wings"
 				}, typeof(MonoBehaviour));
 				object wingsRenderer = UnityRuntimeServices.GetProperty(wings, "renderer");
-				RuntimeServices.SetProperty(wingsRenderer, "enabled", (object)wingsEnabled);
+				RuntimeServices.SetProperty(wingsRenderer, "enabled", true);
 				UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1]
 				{
 					new UnityRuntimeServices.MemberValueTypeChange(wings, "renderer", wingsRenderer)
@@ -96,13 +94,12 @@ public class PowerUp_Wings : MonoBehaviour
 			}
 			else
 			{
-				bool wingsEnabled = false;
 				object wings = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(this.objectToFire, "transform"), "Find", new object[1]
 				{
 					"Wings"
 				}, typeof(MonoBehaviour));
 				object wingsRenderer = UnityRuntimeServices.GetProperty(wings, "renderer");
-				RuntimeServices.SetProperty(wingsRenderer, "enabled", (object)wingsEnabled);
+				RuntimeServices.SetProperty(wingsRenderer, "enabled", false);
 				UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1]
 				{
 					new UnityRuntimeServices.MemberValueTypeChange(wings, "renderer", wingsRenderer)
@@ -117,13 +114,12 @@ public class PowerUp_Wings : MonoBehaviour
 		}
 		else
 		{
-			bool wingsEnabled = false;
 			object wings = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(this.objectToFire, "transform"), "Find", new object[1]
 			{
 				"Wings"
 			}, typeof(MonoBehaviour));
 			object wingsRenderer = UnityRuntimeServices.GetProperty(wings, "renderer");
-			RuntimeServices.SetProperty(wingsRenderer, "enabled", (object)wingsEnabled);
+			RuntimeServices.SetProperty(wingsRenderer, "enabled", false);
 			UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1]
 			{
 				new UnityRuntimeServices.MemberValueTypeChange(wings, "renderer", wingsRenderer)

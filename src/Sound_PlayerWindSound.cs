@@ -42,11 +42,11 @@ public class Sound_PlayerWindSound : MonoBehaviour
 					float value = Mathf.Clamp(System.Convert.ToSingle(RuntimeServices.InvokeBinaryOperator("op_Multiply",
 						UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.CannonMovementScript, "objectToFire"), "rigidbody"), "velocity"), "magnitude"),
 						0.001f)), 0f, 0.4f);
-					object obj = UnityRuntimeServices.GetProperty(this.windSoundObj, "audio");
-					RuntimeServices.SetProperty(obj, "volume", (object)value);
+					object windAudio = UnityRuntimeServices.GetProperty(this.windSoundObj, "audio");
+					RuntimeServices.SetProperty(windAudio, "volume", value);
 					UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1]
 					{
-						new UnityRuntimeServices.MemberValueTypeChange(this.windSoundObj, "audio", obj)
+						new UnityRuntimeServices.MemberValueTypeChange(this.windSoundObj, "audio", windAudio)
 					});
 				}
 			}

@@ -66,8 +66,6 @@ public class WaypointPathing : MonoBehaviour {
 	/// hidden until the path ends or is skipped.
 	/// </summary>
 	public virtual void  Start (){
-		float x = 375;
-		
 		this.checkToRunCameraPathing = true;
 		this.gatherWaypointInfo = true;
         
@@ -95,7 +93,7 @@ public class WaypointPathing : MonoBehaviour {
 		this.GUI_AnglePowerBar_Fill = GameObject.Find("GUI_AnglePowerBar_Fill").guiTexture;
          
 		this.timeElapsedBeforePlay = Time.timeSinceLevelLoad;
-		this.cameraSpeed = (int)x;
+		this.cameraSpeed = 375;
          
 		this.cannonScript = GameObject.Find("CannonBase").GetComponent("CannonMovement");
 		this.cannon = GameObject.Find("CannonBase");
