@@ -35,7 +35,7 @@ public class BonusRingScript : MonoBehaviour
         if (collidedObject.gameObject.tag == "Player")
         {
             UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(bonusRingSound, "audio"), "Play", new object[0], typeof(MonoBehaviour));
-            RuntimeServices.SetProperty(scoreScript, "ringsGathered", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(scoreScript, "ringsGathered"), (object)1));
+            RuntimeServices.SetProperty(scoreScript, "ringsGathered", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(scoreScript, "ringsGathered"), 1));
             // The parent is destroyed, not this object, so the visible ring goes with its trigger
             // and cannot be counted twice.
             UnityEngine.Object.Destroy(transform.parent.gameObject);

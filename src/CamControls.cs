@@ -130,9 +130,8 @@ public class CamControls : MonoBehaviour
              
 			// Roll is forced to 0 after the X and Y rotations so the combined rotations cannot
 			// tilt the horizon.
-			int inputZ = 0;
 			Vector3 levelAngles = this.transform.eulerAngles;
-			levelAngles.z = (float)inputZ;
+			levelAngles.z = 0;
 			this.transform.eulerAngles = levelAngles;
      
              

@@ -50,9 +50,9 @@ public class DisplayAntCount : MonoBehaviour
 		{
 			// A 120-wide box centred on the screen; on an 800-wide screen it spans x 340 to 460,
 			// with the icon and text placed inside it.
-			GUI.Box( new Rect( (float)((checked( Screen.width / 2 )) - 60), (float)0, (float)120, (float)30 ), string.Empty );
-			GUI.Label( new Rect( (float)((checked( Screen.width / 2 )) - 57), (float)0, (float)36, (float)30 ), antTexture );
-			GUI.Label( new Rect( (float)((checked( Screen.width / 2 )) - 30), (float)8, (float)80, (float)30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "Goal: ", numAntsLanded.ToString() ), " of " ), numAntsNeededToWin.ToString() ), textStyle );
+			GUI.Box( new Rect( Screen.width / 2 - 60, 0, 120, 30 ), string.Empty );
+			GUI.Label( new Rect( Screen.width / 2 - 57, 0, 36, 30 ), antTexture );
+			GUI.Label( new Rect( Screen.width / 2 - 30, 8, 80, 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "Goal: ", numAntsLanded.ToString() ), " of " ), numAntsNeededToWin.ToString() ), textStyle );
 		}
 	}
 }

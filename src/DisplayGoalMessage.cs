@@ -134,7 +134,7 @@ public class DisplayGoalMessage : MonoBehaviour
 		if ( shouldGoalWindowShow )
 		{
 			// Centres the window; with 400 x 210 on an 800 x 600 screen it sits at (200, 195).
-			GUI.Window( 0, new Rect( (float)((checked( Screen.width / 2 )) - ((checked( windowWidth / 2 )))), (float)((checked( Screen.height / 2 )) - ((checked( windowHeight / 2 )))), (float)windowWidth, (float)windowHeight ), windowID => ShowGoalWindow(), "GOAL", windowStyle );
+			GUI.Window( 0, new Rect( Screen.width / 2 - windowWidth / 2, Screen.height / 2 - windowHeight / 2, windowWidth, windowHeight ), windowID => ShowGoalWindow(), "GOAL", windowStyle );
 		}
 	}
 	
@@ -145,7 +145,7 @@ public class DisplayGoalMessage : MonoBehaviour
 	public virtual void ShowGoalWindow()
 	{
 		// Setting timeScale to 0 freezes time-based play until START restores it to 1.
-		Time.timeScale = (float)0;
+		Time.timeScale = 0;
 		// These eleven HUD elements are hidden here and all re-enabled by START; a new HUD element
 		// needs both lines.
 		RuntimeServices.SetProperty( this.GUI_LaunchPowerBar, "enabled", false );
@@ -165,124 +165,124 @@ public class DisplayGoalMessage : MonoBehaviour
 		{
 			if ( ourLevel == 1 )
 			{
-				GUI.Label( new Rect( 20, 40, (float)(checked( windowWidth - 20 )), 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
+				GUI.Label( new Rect( 20, 40, windowWidth - 20, 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
 				// Draws the marker icon into the blank gap in the line above. The fixed x of 232
 				// is tied to that text and the label font, not to windowWidth.
 				GUI.Label( new Rect( 232, 47, 30, 30 ), hudIndicator );
 				// Built from the cached numGoalAnts, so a target of 5 reads "* Land 5 ants on the
 				// target picnic table to win".
-				GUI.Label( new Rect( 20, 70, (float)(checked( windowWidth - 20 )), 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
-				GUI.Label( new Rect( 20, 110, (float)(checked( windowWidth - 20 )), 30 ), "* Earn bonus points for landing on food", textStyle );
-				GUI.Label( new Rect( 20, 140, (float)(checked( windowWidth - 20 )), 30 ), "* Fly through rings to collect bonus points!", textStyle );
+				GUI.Label( new Rect( 20, 70, windowWidth - 20, 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
+				GUI.Label( new Rect( 20, 110, windowWidth - 20, 30 ), "* Earn bonus points for landing on food", textStyle );
+				GUI.Label( new Rect( 20, 140, windowWidth - 20, 30 ), "* Fly through rings to collect bonus points!", textStyle );
 				// A fifth line at y 170; with the default height of 210 it runs close to the START
 				// button, which starts at y 160.
-				GUI.Label( new Rect( 20, 170, (float)(checked( windowWidth - 20 )), 30 ), "* Try using your parachute when you are over the table to help you land!", textStyle );
+				GUI.Label( new Rect( 20, 170, windowWidth - 20, 30 ), "* Try using your parachute when you are over the table to help you land!", textStyle );
 			}
 			else if ( ourLevel == 2 )
 			{
-				GUI.Label( new Rect( 20, 40, (float)(checked( windowWidth - 20 )), 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
+				GUI.Label( new Rect( 20, 40, windowWidth - 20, 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
 				GUI.Label( new Rect( 232, 47, 30, 30 ), hudIndicator );
-				GUI.Label( new Rect( 20, 70, (float)(checked( windowWidth - 20 )), 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
-				GUI.Label( new Rect( 20, 120, (float)(checked( windowWidth - 20 )), 30 ), "* Earn bonus points for landing on food", textStyle );
-				GUI.Label( new Rect( 20, 150, (float)(checked( windowWidth - 20 )), 30 ), "* Your wings give you increased mobility and control!  Go ahead and try them out!", textStyle );
+				GUI.Label( new Rect( 20, 70, windowWidth - 20, 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
+				GUI.Label( new Rect( 20, 120, windowWidth - 20, 30 ), "* Earn bonus points for landing on food", textStyle );
+				GUI.Label( new Rect( 20, 150, windowWidth - 20, 30 ), "* Your wings give you increased mobility and control!  Go ahead and try them out!", textStyle );
 			}
 			else if ( ourLevel == 3 )
 			{
-				GUI.Label( new Rect( 20, 40, (float)(checked( windowWidth - 20 )), 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
+				GUI.Label( new Rect( 20, 40, windowWidth - 20, 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
 				GUI.Label( new Rect( 232, 47, 30, 30 ), hudIndicator );
-				GUI.Label( new Rect( 20, 70, (float)(checked( windowWidth - 20 )), 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
-				GUI.Label( new Rect( 20, 120, (float)(checked( windowWidth - 20 )), 30 ), "* Earn bonus points for landing on food", textStyle );
-				GUI.Label( new Rect( 20, 150, (float)(checked( windowWidth - 20 )), 30 ), "* Use your jetpack for a quick boost! If you're coming up short of the table, try it out!", textStyle );
+				GUI.Label( new Rect( 20, 70, windowWidth - 20, 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
+				GUI.Label( new Rect( 20, 120, windowWidth - 20, 30 ), "* Earn bonus points for landing on food", textStyle );
+				GUI.Label( new Rect( 20, 150, windowWidth - 20, 30 ), "* Use your jetpack for a quick boost! If you're coming up short of the table, try it out!", textStyle );
 			}
 			else if ( ourLevel == 4 )
 			{
-				GUI.Label( new Rect( 20, 40, (float)(checked( windowWidth - 20 )), 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
+				GUI.Label( new Rect( 20, 40, windowWidth - 20, 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
 				GUI.Label( new Rect( 232, 47, 30, 30 ), hudIndicator );
-				GUI.Label( new Rect( 20, 70, (float)(checked( windowWidth - 20 )), 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
-				GUI.Label( new Rect( 20, 120, (float)(checked( windowWidth - 20 )), 30 ), "* Earn bonus points for landing on food", textStyle );
-				GUI.Label( new Rect( 20, 150, (float)(checked( windowWidth - 20 )), 30 ), "* Pesky birds! Do your best to dodge them!", textStyle );
+				GUI.Label( new Rect( 20, 70, windowWidth - 20, 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
+				GUI.Label( new Rect( 20, 120, windowWidth - 20, 30 ), "* Earn bonus points for landing on food", textStyle );
+				GUI.Label( new Rect( 20, 150, windowWidth - 20, 30 ), "* Pesky birds! Do your best to dodge them!", textStyle );
 			}
 		}
 		else if ( ourZone == 2 )
 		{
 			if ( ourLevel == 1 )
 			{
-				GUI.Label( new Rect( 20, 40, (float)(checked( windowWidth - 20 )), 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
+				GUI.Label( new Rect( 20, 40, windowWidth - 20, 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
 				GUI.Label( new Rect( 232, 47, 30, 30 ), hudIndicator );
-				GUI.Label( new Rect( 20, 70, (float)(checked( windowWidth - 20 )), 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
-				GUI.Label( new Rect( 20, 120, (float)(checked( windowWidth - 20 )), 30 ), "* Utilize your power ups to reach the target!", textStyle );
+				GUI.Label( new Rect( 20, 70, windowWidth - 20, 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
+				GUI.Label( new Rect( 20, 120, windowWidth - 20, 30 ), "* Utilize your power ups to reach the target!", textStyle );
 			}
 			else if ( ourLevel == 2 )
 			{
-				GUI.Label( new Rect( 20, 40, (float)(checked( windowWidth - 20 )), 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
+				GUI.Label( new Rect( 20, 40, windowWidth - 20, 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
 				GUI.Label( new Rect( 232, 47, 30, 30 ), hudIndicator );
-				GUI.Label( new Rect( 20, 70, (float)(checked( windowWidth - 20 )), 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
-				GUI.Label( new Rect( 20, 120, (float)(checked( windowWidth - 20 )), 30 ), "* The birds are back!  Dodge them!", textStyle );
-				GUI.Label( new Rect( 20, 150, (float)(checked( windowWidth - 20 )), 30 ), "* Utilize your power ups to dodge obstacles and reach the target!", textStyle );
+				GUI.Label( new Rect( 20, 70, windowWidth - 20, 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
+				GUI.Label( new Rect( 20, 120, windowWidth - 20, 30 ), "* The birds are back!  Dodge them!", textStyle );
+				GUI.Label( new Rect( 20, 150, windowWidth - 20, 30 ), "* Utilize your power ups to dodge obstacles and reach the target!", textStyle );
 			}
 			else if ( ourLevel == 3 )
 			{
-				GUI.Label( new Rect( 20, 40, (float)(checked( windowWidth - 20 )), 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
+				GUI.Label( new Rect( 20, 40, windowWidth - 20, 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
 				GUI.Label( new Rect( 232, 47, 30, 30 ), hudIndicator );
-				GUI.Label( new Rect( 20, 70, (float)(checked( windowWidth - 20 )), 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
-				GUI.Label( new Rect( 20, 120, (float)(checked( windowWidth - 20 )), 30 ), "* Dodge the Dolphins! Use the Time Slow power to bend time and increase your mobility!", textStyle );
+				GUI.Label( new Rect( 20, 70, windowWidth - 20, 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
+				GUI.Label( new Rect( 20, 120, windowWidth - 20, 30 ), "* Dodge the Dolphins! Use the Time Slow power to bend time and increase your mobility!", textStyle );
 				// This line at y 170 also overlaps the button area under the default sizes.
-				GUI.Label( new Rect( 20, 170, (float)(checked( windowWidth - 20 )), 30 ), "* Don't fire at a high angle! The structure above your cannon will cause a quick death!", textStyle );
+				GUI.Label( new Rect( 20, 170, windowWidth - 20, 30 ), "* Don't fire at a high angle! The structure above your cannon will cause a quick death!", textStyle );
 			}
 			else if ( ourLevel == 4 )
 			{
-				GUI.Label( new Rect( 20, 40, (float)(checked( windowWidth - 20 )), 30 ), "* Follow the target marker (   ) to the boat", textStyle );
+				GUI.Label( new Rect( 20, 40, windowWidth - 20, 30 ), "* Follow the target marker (   ) to the boat", textStyle );
 				GUI.Label( new Rect( 232, 47, 30, 30 ), hudIndicator );
-				GUI.Label( new Rect( 20, 70, (float)(checked( windowWidth - 20 )), 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target boat to win" ), textStyle );
-				GUI.Label( new Rect( 20, 120, (float)(checked( windowWidth - 20 )), 30 ), "* Who picnics on a boat?!  Utilize your mobility power ups (like Wings and Parachutes) to land!", textStyle );
+				GUI.Label( new Rect( 20, 70, windowWidth - 20, 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target boat to win" ), textStyle );
+				GUI.Label( new Rect( 20, 120, windowWidth - 20, 30 ), "* Who picnics on a boat?!  Utilize your mobility power ups (like Wings and Parachutes) to land!", textStyle );
 			}
 		}
 		else if ( ourZone == 3 )
 		{
 			if ( ourLevel == 1 )
 			{
-				GUI.Label( new Rect( 20, 40, (float)(checked( windowWidth - 20 )), 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
+				GUI.Label( new Rect( 20, 40, windowWidth - 20, 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
 				GUI.Label( new Rect( 232, 47, 30, 30 ), hudIndicator );
-				GUI.Label( new Rect( 20, 70, (float)(checked( windowWidth - 20 )), 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
+				GUI.Label( new Rect( 20, 70, windowWidth - 20, 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
 				// Here the label width is windowWidth - 30 rather than - 20, so the long text
 				// wraps a little sooner.
-				GUI.Label( new Rect( 20, 120, (float)(checked( windowWidth - 30 )), 30 ), "* You've unlocked the last power up: Ghost! It allows you to pass through obstacles, but only for a short time!", textStyle );
+				GUI.Label( new Rect( 20, 120, windowWidth - 30, 30 ), "* You've unlocked the last power up: Ghost! It allows you to pass through obstacles, but only for a short time!", textStyle );
 			}
 			else if ( ourLevel == 2 )
 			{
-				GUI.Label( new Rect( 20, 40, (float)(checked( windowWidth - 20 )), 30 ), "* Follow the target marker (   ) to the goal", textStyle );
+				GUI.Label( new Rect( 20, 40, windowWidth - 20, 30 ), "* Follow the target marker (   ) to the goal", textStyle );
 				GUI.Label( new Rect( 232, 47, 30, 30 ), hudIndicator );
-				GUI.Label( new Rect( 20, 70, (float)(checked( windowWidth - 20 )), 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the merry go round to win" ), textStyle );
-				GUI.Label( new Rect( 20, 120, (float)(checked( windowWidth - 30 )), 30 ), "* Sand castles in our way!  Be sure to fire high enough to clear them!", textStyle );
-				GUI.Label( new Rect( 20, 170, (float)(checked( windowWidth - 20 )), 30 ), "* Bah, the birds are back!", textStyle );
+				GUI.Label( new Rect( 20, 70, windowWidth - 20, 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the merry go round to win" ), textStyle );
+				GUI.Label( new Rect( 20, 120, windowWidth - 30, 30 ), "* Sand castles in our way!  Be sure to fire high enough to clear them!", textStyle );
+				GUI.Label( new Rect( 20, 170, windowWidth - 20, 30 ), "* Bah, the birds are back!", textStyle );
 			}
 			else if ( ourLevel == 3 )
 			{
-				GUI.Label( new Rect( 20, 40, (float)(checked( windowWidth - 20 )), 30 ), "* Follow the target marker (   ) to the table", textStyle );
+				GUI.Label( new Rect( 20, 40, windowWidth - 20, 30 ), "* Follow the target marker (   ) to the table", textStyle );
 				GUI.Label( new Rect( 232, 47, 30, 30 ), hudIndicator );
-				GUI.Label( new Rect( 20, 70, (float)(checked( windowWidth - 20 )), 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
-				GUI.Label( new Rect( 20, 120, (float)(checked( windowWidth - 30 )), 30 ), "* Dodge the swings! Time your shot, or choose some power ups to help!", textStyle );
-				GUI.Label( new Rect( 20, 170, (float)(checked( windowWidth - 30 )), 30 ), "* Why won't these birds leave!?", textStyle );
+				GUI.Label( new Rect( 20, 70, windowWidth - 20, 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
+				GUI.Label( new Rect( 20, 120, windowWidth - 30, 30 ), "* Dodge the swings! Time your shot, or choose some power ups to help!", textStyle );
+				GUI.Label( new Rect( 20, 170, windowWidth - 30, 30 ), "* Why won't these birds leave!?", textStyle );
 			}
 			else if ( ourLevel == 4 )
 			{
-				GUI.Label( new Rect( 20, 40, (float)(checked( windowWidth - 20 )), 30 ), "* Follow the target marker (   ) to the table", textStyle );
+				GUI.Label( new Rect( 20, 40, windowWidth - 20, 30 ), "* Follow the target marker (   ) to the table", textStyle );
 				GUI.Label( new Rect( 232, 47, 30, 30 ), hudIndicator );
-				GUI.Label( new Rect( 20, 70, (float)(checked( windowWidth - 30 )), 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
-				GUI.Label( new Rect( 20, 120, (float)(checked( windowWidth - 30 )), 30 ), "* Tireswings everywhere!  Use your mobility power ups to dodge them!", textStyle );
+				GUI.Label( new Rect( 20, 70, windowWidth - 30, 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
+				GUI.Label( new Rect( 20, 120, windowWidth - 30, 30 ), "* Tireswings everywhere!  Use your mobility power ups to dodge them!", textStyle );
 			}
 		}
 		else
 		{
 			// Generic tips used when there is no RememberScript, or for any zone outside 1 to 3.
-			GUI.Label( new Rect( 20, 40, (float)(checked( windowWidth - 20 )), 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
+			GUI.Label( new Rect( 20, 40, windowWidth - 20, 30 ), "* Follow the target marker (   ) to the picnic", textStyle );
 			GUI.Label( new Rect( 232, 47, 30, 30 ), hudIndicator );
-			GUI.Label( new Rect( 20, 70, (float)(checked( windowWidth - 20 )), 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
-			GUI.Label( new Rect( 20, 120, (float)(checked( windowWidth - 20 )), 30 ), "* Earn bonus points for landing on food", textStyle );
+			GUI.Label( new Rect( 20, 70, windowWidth - 20, 30 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( "* Land ", numGoalAnts.ToString() ), " ants on the target picnic table to win" ), textStyle );
+			GUI.Label( new Rect( 20, 120, windowWidth - 20, 30 ), "* Earn bonus points for landing on food", textStyle );
 		}
 		// The button is centred horizontally and placed 25 above the bottom edge: with the
 		// defaults it sits at (165, 160) and is 70 x 25.
-		if ( GUI.Button( new Rect( (float)((checked( windowWidth / 2 )) - ((checked( buttonWidth / 2 )))), (float)((checked( windowHeight - buttonHeight )) - 25), (float)buttonWidth, (float)buttonHeight ), "START", buttonStyle ) )
+		if ( GUI.Button( new Rect( windowWidth / 2 - buttonWidth / 2, windowHeight - buttonHeight - 25, buttonWidth, buttonHeight ), "START", buttonStyle ) )
 		{
 			// Restores normal time. If timeScale was changed elsewhere before the window opened,
 			// that value is not restored.

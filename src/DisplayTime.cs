@@ -43,9 +43,9 @@ public class DisplayTime : MonoBehaviour
 		// is still computed every call.
 		if ( !(RuntimeServices.ToBool( UnityRuntimeServices.GetProperty( waypointPathingScript, "checkToRunCameraPathing" ) )) && RuntimeServices.EqualityOperator( UnityRuntimeServices.GetProperty( LevelClearScreenScript, "shouldShowLevelClearScreen" ), false ) )
 		{
-			GUI.Box( new Rect( (int)0, (int)0, (float)75, (float)30 ), string.Empty );
-			GUI.Label( new Rect( (int)5, (int)0, (float)32, (float)32 ), timerTexture );
-			GUI.Label( new Rect( (int)35, 8, (float)30, (float)20 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( minutes.ToString( "00" ), ":" ), seconds.ToString( "00" ) ), timerStyle );
+			GUI.Box( new Rect( 0, 0, 75, 30 ), string.Empty );
+			GUI.Label( new Rect( 5, 0, 32, 32 ), timerTexture );
+			GUI.Label( new Rect( 35, 8, 30, 20 ), RuntimeServices.op_Addition( RuntimeServices.op_Addition( minutes.ToString( "00" ), ":" ), seconds.ToString( "00" ) ), timerStyle );
 		}
 	}
 }

@@ -43,7 +43,7 @@ public class GUI_ActivePowerUp : MonoBehaviour
 		{
 			// Viewport position over slot 1. The else branch uses x 0.320 for slot 2 at the same
 			// height.
-			transform.position = new Vector3( 0.200f, 0.095f, (float)0 );
+			transform.position = new Vector3( 0.200f, 0.095f, 0 );
 			// The marker needs slot 1 active and a power-up in the manager's powerUp1. Otherwise
 			// it is hidden.
 			if ( !(RuntimeServices.EqualityOperator( UnityRuntimeServices.GetProperty( powerUp_Manager, "powerUp1" ), null )) )
@@ -53,7 +53,7 @@ public class GUI_ActivePowerUp : MonoBehaviour
 		}
 		else
 		{
-			transform.position = new Vector3( 0.320f, 0.095f, (float)0 );
+			transform.position = new Vector3( 0.320f, 0.095f, 0 );
 			// The same rule applies when slot 2 is active, checked against powerUp2.
 			if ( !(RuntimeServices.EqualityOperator( UnityRuntimeServices.GetProperty( powerUp_Manager, "powerUp2" ), null )) )
 			this.guiTexture.enabled = true;

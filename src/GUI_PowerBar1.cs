@@ -48,7 +48,7 @@ public class GUI_PowerBar1 : MonoBehaviour
 	public virtual void ResizeHealthBar()
 	{
 		// The icon reference can be lost, so it is looked up again before reading isActive.
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GUI_PowerUp1, (object) null))
+		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GUI_PowerUp1, null))
 		{
 			GUI_PowerUp1 = GameObject.Find("GUI_PowerUp1");
 			GUI_PowerUp1Script = GameObject.Find("GUI_PowerUp1").GetComponent("GUI_PowerUp1");

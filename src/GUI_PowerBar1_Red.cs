@@ -60,7 +60,7 @@ public class GUI_PowerBar1_Red : MonoBehaviour
 	public virtual void ResizeRedBar()
 	{
 		// The cached objects can be destroyed, so they are looked up again before use.
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GUI_PowerUp1, (object) null) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GUI_PowerUpBar1, (object) null))
+		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GUI_PowerUp1, null) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GUI_PowerUpBar1, null))
 		{
 			GUI_PowerUp1 = GameObject.Find("GUI_PowerUp1");
 			GUI_PowerUp1Script = GameObject.Find("GUI_PowerUp1").GetComponent("GUI_PowerUp1");

@@ -35,13 +35,13 @@ public class GUI_PowerBar2 : MonoBehaviour
   public virtual void ShowHealthBar()
   {
     base.guiTexture.enabled = true;
-    Boo.Lang.Runtime.RuntimeServices.SetProperty(GUI_PowerBar2_Red, "enabled", (object) true);
+    Boo.Lang.Runtime.RuntimeServices.SetProperty(GUI_PowerBar2_Red, "enabled", true);
   }
   
   public virtual void HideHealthBar()
   {
     base.guiTexture.enabled = false;
-    Boo.Lang.Runtime.RuntimeServices.SetProperty(GUI_PowerBar2_Red, "enabled", (object) false);
+    Boo.Lang.Runtime.RuntimeServices.SetProperty(GUI_PowerBar2_Red, "enabled", false);
   }
   
   /// <summary>
@@ -51,7 +51,7 @@ public class GUI_PowerBar2 : MonoBehaviour
   public virtual void ResizeHealthBar()
   {
     // The slot reference is looked up again by name if it compares equal to null.
-    if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GUI_PowerUp2, (object) null))
+    if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GUI_PowerUp2, null))
     {
       GUI_PowerUp2 = GameObject.Find("GUI_PowerUp2");
       GUI_PowerUp2Script = GameObject.Find("GUI_PowerUp2").GetComponent("GUI_PowerUp2");

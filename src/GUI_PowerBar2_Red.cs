@@ -59,7 +59,7 @@ public class GUI_PowerBar2_Red : MonoBehaviour
   {
     // The slot or bar references are looked up again by name whenever either one compares equal to
     // null.
-    if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GUI_PowerUp2, (object) null) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GUI_PowerUpBar2, (object) null))
+    if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GUI_PowerUp2, null) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(GUI_PowerUpBar2, null))
     {
       GUI_PowerUp2 = GameObject.Find("GUI_PowerUp2");
       GUI_PowerUp2Script = GameObject.Find("GUI_PowerUp2").GetComponent("GUI_PowerUp2");

@@ -11,7 +11,7 @@ public class GetFiringObject : MonoBehaviour
 	
 	public virtual void OnCollisionEnter( Collision firingObject )
 	{
-		ObjToBeFired = ((GameObject)(firingObject.gameObject));
+		ObjToBeFired = firingObject.gameObject;
 		print( "COLLISION: " + ObjToBeFired.name );
 	}
 
@@ -20,7 +20,7 @@ public class GetFiringObject : MonoBehaviour
 	/// </summary>
 	public virtual void OnCollisionStay( Collision firingObject )
 	{
-		ObjToBeFired = ((GameObject)(firingObject.gameObject));
+		ObjToBeFired = firingObject.gameObject;
 		print( "COLLISION: " + ObjToBeFired.name );
 	}
 }

@@ -33,8 +33,8 @@ public class HandlePlayerCollision : MonoBehaviour
 	public virtual void Start ()
 	{
 		cannon = UnityEngine.GameObject.Find("CannonBase").GetComponent("CannonMovement");
-		playerControls = ((UnityEngine.Component)(this)).gameObject.GetComponent("PlayerMovementControls");
-		playerCollider = ((UnityEngine.Component)(this)).gameObject;
+		playerControls = gameObject.GetComponent("PlayerMovementControls");
+		playerCollider = gameObject;
 		playerHasCollided = false;
 		LevelClearScreenScript = UnityEngine.GameObject.Find("MAIN").GetComponent("LevelClearScreen");
 		scoreScript = UnityEngine.GameObject.Find("MAIN").GetComponent("Score");
@@ -182,70 +182,70 @@ public class HandlePlayerCollision : MonoBehaviour
 		if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "Cake")) {
 
 			runFoodCollision = true;
-			foodObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			foodObject = collidedObject.gameObject;
 			playFoodGatheringSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "Sandwich")) {
 
 			runFoodCollision = true;
-			foodObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			foodObject = collidedObject.gameObject;
 			playFoodGatheringSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "Cup")) {
 
 			runFoodCollision = true;
-			foodObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			foodObject = collidedObject.gameObject;
 			playFoodGatheringSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "Pie")) {
 
 			runFoodCollision = true;
-			foodObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			foodObject = collidedObject.gameObject;
 			playFoodGatheringSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "Cookie")) {
 
 			runFoodCollision = true;
-			foodObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			foodObject = collidedObject.gameObject;
 			playFoodGatheringSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "Cupcake")) {
 
 			runFoodCollision = true;
-			foodObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			foodObject = collidedObject.gameObject;
 			playFoodGatheringSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "BoatCookie")) {
 
 			runFoodCollision = true;
-			foodObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			foodObject = collidedObject.gameObject;
 			playFoodGatheringSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "BoatCupcake")) {
 
 			runFoodCollision = true;
-			foodObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			foodObject = collidedObject.gameObject;
 			playFoodGatheringSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "BoatPie")) {
 
 			runFoodCollision = true;
-			foodObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			foodObject = collidedObject.gameObject;
 			playFoodGatheringSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "BoatSandwich")) {
 
 			runFoodCollision = true;
-			foodObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			foodObject = collidedObject.gameObject;
 			playFoodGatheringSounds();
 		}
 		
@@ -256,7 +256,7 @@ public class HandlePlayerCollision : MonoBehaviour
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "TargetPicnicTable")) {
 
 			runTargetPicnicTableCollision = true;
-			targetTable = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			targetTable = collidedObject.gameObject;
 			
 			// The target line plays only when no food line or target line is already playing, so
 			// voices never stack.
@@ -274,7 +274,7 @@ public class HandlePlayerCollision : MonoBehaviour
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "TargetPicnicTableCollider")) {
 
 			runTargetPicnicTableCollision = true;
-			targetTable = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			targetTable = collidedObject.gameObject;
 			
 			if(!Boo.Lang.Runtime.RuntimeServices.ToBool((UnityRuntimeServices.GetProperty((UnityRuntimeServices.GetProperty(targetAquiredSound, "audio")),
 					"isPlaying"))) && !Boo.Lang.Runtime.RuntimeServices.ToBool((UnityRuntimeServices.GetProperty((UnityRuntimeServices.GetProperty(
@@ -290,7 +290,7 @@ public class HandlePlayerCollision : MonoBehaviour
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "Boat")) {
 
 			runTargetPicnicTableCollision = true;
-			targetTable = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			targetTable = collidedObject.gameObject;
 			
 			if(!Boo.Lang.Runtime.RuntimeServices.ToBool((UnityRuntimeServices.GetProperty((UnityRuntimeServices.GetProperty(targetAquiredSound, "audio")),
 					"isPlaying"))) && !Boo.Lang.Runtime.RuntimeServices.ToBool((UnityRuntimeServices.GetProperty((UnityRuntimeServices.GetProperty(
@@ -305,7 +305,7 @@ public class HandlePlayerCollision : MonoBehaviour
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "tag")), "PicnicTable")) {
 
 			runTargetPicnicTableCollision = true;
-			targetTable = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			targetTable = collidedObject.gameObject;
 			
 			if(!Boo.Lang.Runtime.RuntimeServices.ToBool((UnityRuntimeServices.GetProperty((UnityRuntimeServices.GetProperty(targetAquiredSound, "audio")),
 					"isPlaying"))) && !Boo.Lang.Runtime.RuntimeServices.ToBool((UnityRuntimeServices.GetProperty((UnityRuntimeServices.GetProperty(
@@ -325,35 +325,35 @@ public class HandlePlayerCollision : MonoBehaviour
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "tag")), "Bird")) {
 
 			runHarmfulObstacleCollision = true;
-			obstacleObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			obstacleObject = collidedObject.gameObject;
 			playCollisionSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "tag")), "Water")) {
 
 			runHarmfulObstacleCollision = true;
-			obstacleObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			obstacleObject = collidedObject.gameObject;
 			playCollisionSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "SafetyNet")) {
 
 			runHarmfulObstacleCollision = true;
-			obstacleObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			obstacleObject = collidedObject.gameObject;
 			playCollisionSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "Dolphin")) {
 
 			runHarmfulObstacleCollision = true;
-			obstacleObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			obstacleObject = collidedObject.gameObject;
 			playCollisionSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "tag")), "Stinger")) {
 
 			runHarmfulObstacleCollision = true;
-			obstacleObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			obstacleObject = collidedObject.gameObject;
 			playCollisionSounds();
 		}
 		
@@ -362,49 +362,49 @@ public class HandlePlayerCollision : MonoBehaviour
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "tag")), "Obstacle")) {
 
 			runObstacleCollision = true;
-			obstacleObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			obstacleObject = collidedObject.gameObject;
 			playCollisionSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "Plane")) {
 
 			runObstacleCollision = true;
-			obstacleObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			obstacleObject = collidedObject.gameObject;
 			playCollisionSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "pillar")) {
 
 			runObstacleCollision = true;
-			obstacleObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			obstacleObject = collidedObject.gameObject;
 			playCollisionSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "PicnicTable")) {
 
 			runObstacleCollision = true;
-			obstacleObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			obstacleObject = collidedObject.gameObject;
 			playCollisionSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "PicnicTableCollider")) {
 
 			runObstacleCollision = true;
-			obstacleObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			obstacleObject = collidedObject.gameObject;
 			playCollisionSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "Sphere")) {
 
 			runObstacleCollision = true;
-			obstacleObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			obstacleObject = collidedObject.gameObject;
 			playCollisionSounds();
 		}
 		
 		else if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator((UnityRuntimeServices.GetProperty((collidedObject.gameObject), "name")), "Terrain")) {
 
 			runObstacleCollision = true;
-			obstacleObject = (UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(collidedObject.gameObject, typeof(UnityEngine.GameObject)));
+			obstacleObject = collidedObject.gameObject;
 			playCollisionSounds();
 		}
 		
@@ -419,7 +419,7 @@ public class HandlePlayerCollision : MonoBehaviour
 	{
 		UnityRuntimeServices.Invoke((UnityRuntimeServices.GetProperty(playerCollider, "animation")), "Play", new System.Object[]{"collision"}, typeof(UnityEngine.MonoBehaviour));
 		// Zeroing velocity and gravity holds the ant on the food while the wait below runs.
-		rigidbody.velocity = new UnityEngine.Vector3(((System.Single)(0)), ((System.Single)(0)), ((System.Single)(0)));
+		rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
 		rigidbody.useGravity = false;
 		UnityRuntimeServices.Invoke((UnityRuntimeServices.GetProperty(playerCollider, "transform")), "LookAt", new System.Object[]{(UnityRuntimeServices.GetProperty(playerControls, "collisionPoint"))}, typeof(UnityEngine.MonoBehaviour));
 		
@@ -427,8 +427,8 @@ public class HandlePlayerCollision : MonoBehaviour
 		// step; at scale 1 this gives 0.02 s.
 		if(UnityEngine.Time.timeScale != 1f) {
 			
-			UnityEngine.Time.timeScale = ((System.Single)(1));
-			UnityEngine.Time.fixedDeltaTime = ((System.Single)(((System.Single)(0.02f)) * UnityEngine.Time.timeScale));
+			UnityEngine.Time.timeScale = 1f;
+			UnityEngine.Time.fixedDeltaTime = 0.02f * UnityEngine.Time.timeScale;
 		}
 		
 		// Boat foods finish after 0.2 s, and all foods, boat ones included, after 2 s, because the
@@ -529,14 +529,14 @@ public class HandlePlayerCollision : MonoBehaviour
 	public virtual void collidedWithTargetPicnicTable (System.Object playerCollider, System.Object collidedObject)
 	{
 		UnityRuntimeServices.Invoke((UnityRuntimeServices.GetProperty(playerCollider, "animation")), "Play", new System.Object[]{"collision"}, typeof(UnityEngine.MonoBehaviour));
-		rigidbody.velocity = new UnityEngine.Vector3(((System.Single)(0)), ((System.Single)(0)), ((System.Single)(0)));
+		rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
 		rigidbody.useGravity = false;
 		UnityRuntimeServices.Invoke((UnityRuntimeServices.GetProperty(playerCollider, "transform")), "LookAt", new System.Object[]{(UnityRuntimeServices.GetProperty(playerControls, "collisionPoint"))}, typeof(UnityEngine.MonoBehaviour));
 		
 		if(UnityEngine.Time.timeScale != 1f) {
 			
-			UnityEngine.Time.timeScale = ((System.Single)(1));
-			UnityEngine.Time.fixedDeltaTime = ((System.Single)(((System.Single)(0.02f)) * UnityEngine.Time.timeScale));
+			UnityEngine.Time.timeScale = 1f;
+			UnityEngine.Time.fixedDeltaTime = 0.02f * UnityEngine.Time.timeScale;
 		}
 		
 		
@@ -596,14 +596,14 @@ public class HandlePlayerCollision : MonoBehaviour
 	public virtual void collidedWithObstacle (System.Object playerCollider, System.Object collidedObject)
 	{
 		UnityRuntimeServices.Invoke((UnityRuntimeServices.GetProperty(playerCollider, "animation")), "Play", new System.Object[]{"collision"}, typeof(UnityEngine.MonoBehaviour));
-		rigidbody.velocity = new UnityEngine.Vector3(((System.Single)(0)), ((System.Single)(0)), ((System.Single)(0)));
+		rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
 		rigidbody.useGravity = false;
 		UnityRuntimeServices.Invoke((UnityRuntimeServices.GetProperty(playerCollider, "transform")), "LookAt", new System.Object[]{(UnityRuntimeServices.GetProperty(playerControls, "collisionPoint"))}, typeof(UnityEngine.MonoBehaviour));
 		
 		if(UnityEngine.Time.timeScale != 1f) {
 			
-			UnityEngine.Time.timeScale = ((System.Single)(1));
-			UnityEngine.Time.fixedDeltaTime = ((System.Single)(((System.Single)(0.02f)) * UnityEngine.Time.timeScale));
+			UnityEngine.Time.timeScale = 1f;
+			UnityEngine.Time.fixedDeltaTime = 0.02f * UnityEngine.Time.timeScale;
 		}
 		
 		
@@ -634,8 +634,8 @@ public class HandlePlayerCollision : MonoBehaviour
 		
 		if(UnityEngine.Time.timeScale != 1f) {
 			
-			UnityEngine.Time.timeScale = ((System.Single)(1));
-			UnityEngine.Time.fixedDeltaTime = ((System.Single)(((System.Single)(0.02f)) * UnityEngine.Time.timeScale));
+			UnityEngine.Time.timeScale = 1f;
+			UnityEngine.Time.fixedDeltaTime = 0.02f * UnityEngine.Time.timeScale;
 		}
 		
 		

@@ -102,7 +102,7 @@ public class PlayerMovementControls : MonoBehaviour
 			}
 			// This caps the fall speed. maxGravity is negative, -110 normally and -20 with an open
 			// parachute, so y at or below it is held at that value.
-			if (!(GetComponent<Rigidbody>().velocity.y > (float)maxGravity))
+			if (!(GetComponent<Rigidbody>().velocity.y > maxGravity))
 			{
 				velocity = GetComponent<Rigidbody>().velocity;
 				velocity.y = maxGravity;
@@ -169,12 +169,12 @@ public class PlayerMovementControls : MonoBehaviour
 							}
 							else
 							{
-								GetComponent<Rigidbody>().AddForce(transform.right.normalized * (float)(0 - maxHorizontalVelocity) * Time.deltaTime, ForceMode.Acceleration);
+								GetComponent<Rigidbody>().AddForce(transform.right.normalized * -maxHorizontalVelocity * Time.deltaTime, ForceMode.Acceleration);
 							}
 						}
 						else
 						{
-							GetComponent<Rigidbody>().AddForce(transform.right.normalized * (float)(0 - maxHorizontalVelocity) * Time.deltaTime, ForceMode.Acceleration);
+							GetComponent<Rigidbody>().AddForce(transform.right.normalized * -maxHorizontalVelocity * Time.deltaTime, ForceMode.Acceleration);
 						}
 					}
 				}
@@ -213,12 +213,12 @@ public class PlayerMovementControls : MonoBehaviour
 							}
 							else
 							{
-								GetComponent<Rigidbody>().AddForce(transform.right.normalized * (float)maxHorizontalVelocity * Time.deltaTime, ForceMode.Acceleration);
+								GetComponent<Rigidbody>().AddForce(transform.right.normalized * maxHorizontalVelocity * Time.deltaTime, ForceMode.Acceleration);
 							}
 						}
 						else
 						{
-							GetComponent<Rigidbody>().AddForce(transform.right.normalized * (float)maxHorizontalVelocity * Time.deltaTime, ForceMode.Acceleration);
+							GetComponent<Rigidbody>().AddForce(transform.right.normalized * maxHorizontalVelocity * Time.deltaTime, ForceMode.Acceleration);
 						}
 					}
 				}
@@ -272,19 +272,19 @@ public class PlayerMovementControls : MonoBehaviour
 					{
 						if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(UnityRuntimeServices.GetProperty(PUManagerScript, "activePowerUp"), "GetComponent", new object[1] { "PowerUp_Parachute" }), "parachuteIsActive")))
 						{
-							GetComponent<Rigidbody>().AddForce(transform.forward.normalized * (float)controlForwardVelocity * Time.deltaTime, ForceMode.Acceleration);
+							GetComponent<Rigidbody>().AddForce(transform.forward.normalized * controlForwardVelocity * Time.deltaTime, ForceMode.Acceleration);
 						}
 						else
 						{
 							// Without an open parachute, thrust follows the current horizontal
 							// velocity direction. At zero horizontal speed the normalized vector
 							// is zero, so no thrust is applied.
-							GetComponent<Rigidbody>().AddForce(new Vector3(GetComponent<Rigidbody>().velocity.x, 0f, GetComponent<Rigidbody>().velocity.z).normalized * (float)controlForwardVelocity * Time.deltaTime, ForceMode.Acceleration);
+							GetComponent<Rigidbody>().AddForce(new Vector3(GetComponent<Rigidbody>().velocity.x, 0f, GetComponent<Rigidbody>().velocity.z).normalized * controlForwardVelocity * Time.deltaTime, ForceMode.Acceleration);
 						}
 					}
 					else
 					{
-						GetComponent<Rigidbody>().AddForce(new Vector3(GetComponent<Rigidbody>().velocity.x, 0f, GetComponent<Rigidbody>().velocity.z).normalized * (float)controlForwardVelocity * Time.deltaTime, ForceMode.Acceleration);
+						GetComponent<Rigidbody>().AddForce(new Vector3(GetComponent<Rigidbody>().velocity.x, 0f, GetComponent<Rigidbody>().velocity.z).normalized * controlForwardVelocity * Time.deltaTime, ForceMode.Acceleration);
 					}
 				}
 				if (Input.GetKey(KeyCode.S))
@@ -344,11 +344,11 @@ public class PlayerMovementControls : MonoBehaviour
 					{
 						if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(UnityRuntimeServices.GetProperty(PUManagerScript, "activePowerUp"), "GetComponent", new object[1] { "PowerUp_Parachute" }), "parachuteIsActive")))
 						{
-							GetComponent<Rigidbody>().AddForce(transform.forward.normalized * (float)(0 - controlForwardVelocity) * Time.deltaTime, ForceMode.Acceleration);
+							GetComponent<Rigidbody>().AddForce(transform.forward.normalized * -controlForwardVelocity * Time.deltaTime, ForceMode.Acceleration);
 						}
 						else
 						{
-							GetComponent<Rigidbody>().AddForce(new Vector3(GetComponent<Rigidbody>().velocity.x, 0f, GetComponent<Rigidbody>().velocity.z).normalized * (float)(0 - controlForwardVelocity) * Time.deltaTime, ForceMode.Acceleration);
+							GetComponent<Rigidbody>().AddForce(new Vector3(GetComponent<Rigidbody>().velocity.x, 0f, GetComponent<Rigidbody>().velocity.z).normalized * -controlForwardVelocity * Time.deltaTime, ForceMode.Acceleration);
 						}
 					}
 					// The parachute brakes above and TimeSlow here; with any other power-up the
@@ -357,23 +357,23 @@ public class PlayerMovementControls : MonoBehaviour
 					{
 						if (Time.timeScale == 1f)
 						{
-							GetComponent<Rigidbody>().AddForce(new Vector3(GetComponent<Rigidbody>().velocity.x, 0f, GetComponent<Rigidbody>().velocity.z).normalized * (float)(0 - controlForwardVelocity) * Time.deltaTime, ForceMode.Acceleration);
+							GetComponent<Rigidbody>().AddForce(new Vector3(GetComponent<Rigidbody>().velocity.x, 0f, GetComponent<Rigidbody>().velocity.z).normalized * -controlForwardVelocity * Time.deltaTime, ForceMode.Acceleration);
 						}
 						else if (!(GetComponent<Rigidbody>().velocity.y > 0))
 						{
-							GetComponent<Rigidbody>().AddForce(new Vector3(GetComponent<Rigidbody>().velocity.x, 0f, GetComponent<Rigidbody>().velocity.z).normalized * (float)(0 - controlForwardVelocity) * Time.deltaTime, ForceMode.Acceleration);
+							GetComponent<Rigidbody>().AddForce(new Vector3(GetComponent<Rigidbody>().velocity.x, 0f, GetComponent<Rigidbody>().velocity.z).normalized * -controlForwardVelocity * Time.deltaTime, ForceMode.Acceleration);
 						}
 						else
 						{
 							// While climbing under slowed time, the brake direction uses the world
 							// y position in place of a velocity component. The push therefore
 							// tilts downward as the character rises.
-							GetComponent<Rigidbody>().AddForce(new Vector3(GetComponent<Rigidbody>().velocity.x, transform.position.y, GetComponent<Rigidbody>().velocity.z).normalized * (float)(0 - controlForwardVelocity) * Time.deltaTime, ForceMode.Acceleration);
+							GetComponent<Rigidbody>().AddForce(new Vector3(GetComponent<Rigidbody>().velocity.x, transform.position.y, GetComponent<Rigidbody>().velocity.z).normalized * -controlForwardVelocity * Time.deltaTime, ForceMode.Acceleration);
 						}
 					}
 					else
 					{
-						GetComponent<Rigidbody>().AddForce(new Vector3(GetComponent<Rigidbody>().velocity.x, 0f, GetComponent<Rigidbody>().velocity.z).normalized * (float)(0 - controlForwardVelocity) * Time.deltaTime, ForceMode.Acceleration);
+						GetComponent<Rigidbody>().AddForce(new Vector3(GetComponent<Rigidbody>().velocity.x, 0f, GetComponent<Rigidbody>().velocity.z).normalized * -controlForwardVelocity * Time.deltaTime, ForceMode.Acceleration);
 					}
 				}
 			}

@@ -43,7 +43,7 @@ public class PowerUp_JetPack : UnityEngine.MonoBehaviour
 	{
 		// Fuel is in seconds of thrust: it drains at 1 per second, so 3 gives three seconds of
 		// held space.
-		fuel = (float)3;
+		fuel = 3;
 		PUManagerScript = UnityEngine.GameObject.Find("MAIN").GetComponent("PowerUp_Manager");
 		CannonMovementScript = UnityEngine.GameObject.Find("CannonBase").GetComponent("CannonMovement");
 		objectToFire = UnityRuntimeServices.GetProperty(CannonMovementScript, "objectToFire");
@@ -75,8 +75,8 @@ public class PowerUp_JetPack : UnityEngine.MonoBehaviour
 		// which power-up is active, so it never keeps burning after landing.
 		if (Boo.Lang.Runtime.RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(Boo.Lang.Runtime.RuntimeServices.Invoke(UnityRuntimeServices.GetProperty(CannonMovementScript, "firedObject"), "GetComponent", new object[1] { "PlayerMovementControls" }), "hasCollided")))
 		{
-			UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(jetPackSoundObj, "audio"), "Stop", (object[])new object[0], typeof(UnityEngine.MonoBehaviour));
-			object jetpackTransform = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(objectToFire, "transform"), "Find", (object[])new object[1] { "Jetpack" }, typeof(UnityEngine.MonoBehaviour));
+			UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(jetPackSoundObj, "audio"), "Stop", new object[0], typeof(UnityEngine.MonoBehaviour));
+			object jetpackTransform = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(objectToFire, "transform"), "Find", new object[1] { "Jetpack" }, typeof(UnityEngine.MonoBehaviour));
 			object jetpackRenderer = UnityRuntimeServices.GetProperty(jetpackTransform, "renderer");
 			Boo.Lang.Runtime.RuntimeServices.SetProperty(jetpackRenderer, "enabled", false);
 			// The renderer is reached through late-bound lookups, so the change is pushed back to
@@ -101,11 +101,11 @@ public class PowerUp_JetPack : UnityEngine.MonoBehaviour
 			{
 				if (!Boo.Lang.Runtime.RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(jetPackSoundObj, "audio"), "isPlaying")))
 				{
-					UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(jetPackSoundObj, "audio"), "Play", (object[])new object[0], typeof(UnityEngine.MonoBehaviour));
+					UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(jetPackSoundObj, "audio"), "Play", new object[0], typeof(UnityEngine.MonoBehaviour));
 				}
 				jetpackInUse = true;
 				currAnt.animation.CrossFade("rocket");
-				object jetpackTransform = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(objectToFire, "transform"), "Find", (object[])new object[1] { "Jetpack" }, typeof(UnityEngine.MonoBehaviour));
+				object jetpackTransform = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(objectToFire, "transform"), "Find", new object[1] { "Jetpack" }, typeof(UnityEngine.MonoBehaviour));
 				object jetpackRenderer = UnityRuntimeServices.GetProperty(jetpackTransform, "renderer");
 				Boo.Lang.Runtime.RuntimeServices.SetProperty(jetpackRenderer, "enabled", true);
 				UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1]
@@ -154,26 +154,26 @@ public class PowerUp_JetPack : UnityEngine.MonoBehaviour
 			{
 				if (Boo.Lang.Runtime.RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(jetPackSoundObj, "audio"), "isPlaying")))
 				{
-					UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(jetPackSoundObj, "audio"), "Stop", (object[])new object[0], typeof(UnityEngine.MonoBehaviour));
+					UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(jetPackSoundObj, "audio"), "Stop", new object[0], typeof(UnityEngine.MonoBehaviour));
 				}
 				// An empty tank runs this branch every frame space is held, so ShowX and
 				// GrayscaleTexture are called again each frame.
 				outOfUses = true;
 				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(PUManagerScript, "powerUp1"), gameObject))
 				{
-					UnityRuntimeServices.Invoke(GUI_RedX1_Script, "ShowX", (object[])new object[0], typeof(UnityEngine.MonoBehaviour));
-					UnityRuntimeServices.Invoke(GUI_PowerUp1Script, "GrayscaleTexture", (object[])new object[0], typeof(UnityEngine.MonoBehaviour));
+					UnityRuntimeServices.Invoke(GUI_RedX1_Script, "ShowX", new object[0], typeof(UnityEngine.MonoBehaviour));
+					UnityRuntimeServices.Invoke(GUI_PowerUp1Script, "GrayscaleTexture", new object[0], typeof(UnityEngine.MonoBehaviour));
 				}
 				else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(PUManagerScript, "powerUp2"), gameObject))
 				{
-					UnityRuntimeServices.Invoke(GUI_RedX2_Script, "ShowX", (object[])new object[0], typeof(UnityEngine.MonoBehaviour));
-					UnityRuntimeServices.Invoke(GUI_PowerUp2Script, "GrayscaleTexture", (object[])new object[0], typeof(UnityEngine.MonoBehaviour));
+					UnityRuntimeServices.Invoke(GUI_RedX2_Script, "ShowX", new object[0], typeof(UnityEngine.MonoBehaviour));
+					UnityRuntimeServices.Invoke(GUI_PowerUp2Script, "GrayscaleTexture", new object[0], typeof(UnityEngine.MonoBehaviour));
 				}
 				jetpackInUse = false;
 				currAnt.animation.CrossFade("wings");
 				transform.Find("JetPack Flames").particleEmitter.emit = false;
 				transform.Find("JetPack Flames2").particleEmitter.emit = false;
-				object jetpackTransform = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(objectToFire, "transform"), "Find", (object[])new object[1] { "Jetpack" }, typeof(UnityEngine.MonoBehaviour));
+				object jetpackTransform = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(objectToFire, "transform"), "Find", new object[1] { "Jetpack" }, typeof(UnityEngine.MonoBehaviour));
 				object jetpackRenderer = UnityRuntimeServices.GetProperty(jetpackTransform, "renderer");
 				Boo.Lang.Runtime.RuntimeServices.SetProperty(jetpackRenderer, "enabled", false);
 				UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1]
@@ -188,13 +188,13 @@ public class PowerUp_JetPack : UnityEngine.MonoBehaviour
 			// jetpack was not thrusting.
 			if (Boo.Lang.Runtime.RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(jetPackSoundObj, "audio"), "isPlaying")))
 			{
-				UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(jetPackSoundObj, "audio"), "Stop", (object[])new object[0], typeof(UnityEngine.MonoBehaviour));
+				UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(jetPackSoundObj, "audio"), "Stop", new object[0], typeof(UnityEngine.MonoBehaviour));
 			}
 			jetpackInUse = false;
 			currAnt.animation.CrossFade("wings");
 			transform.Find("JetPack Flames").particleEmitter.emit = false;
 			transform.Find("JetPack Flames2").particleEmitter.emit = false;
-			object jetpackTransform = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(objectToFire, "transform"), "Find", (object[])new object[1] { "Jetpack" }, typeof(UnityEngine.MonoBehaviour));
+			object jetpackTransform = UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(objectToFire, "transform"), "Find", new object[1] { "Jetpack" }, typeof(UnityEngine.MonoBehaviour));
 			object jetpackRenderer = UnityRuntimeServices.GetProperty(jetpackTransform, "renderer");
 			Boo.Lang.Runtime.RuntimeServices.SetProperty(jetpackRenderer, "enabled", false);
 			UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1]

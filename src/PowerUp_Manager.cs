@@ -84,7 +84,7 @@ public class PowerUp_Manager : UnityEngine.MonoBehaviour
 			{
 				if (Boo.Lang.Runtime.RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(jetPackSoundObj, "audio"), "isPlaying")))
 				{
-					UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(jetPackSoundObj, "audio"), "Stop", (object[])new object[0], typeof(UnityEngine.MonoBehaviour));
+					UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(jetPackSoundObj, "audio"), "Stop", new object[0], typeof(UnityEngine.MonoBehaviour));
 				}
 				Boo.Lang.Runtime.RuntimeServices.SetProperty(jetPackScript, "jetpackInUse", false);
 				objectToFire.animation.CrossFade("wings");
@@ -100,7 +100,7 @@ public class PowerUp_Manager : UnityEngine.MonoBehaviour
 			}
 			if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(teleportScript, null) && Boo.Lang.Runtime.RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(teleportScript, "isGhost")))
 			{
-				UnityRuntimeServices.Invoke(teleportScript, "LookAtMeImNotAGhost", (object[])new object[0], typeof(UnityEngine.MonoBehaviour));
+				UnityRuntimeServices.Invoke(teleportScript, "LookAtMeImNotAGhost", new object[0], typeof(UnityEngine.MonoBehaviour));
 			}
 			// Switching away from an open parachute uses up one of its uses, and only when some
 			// remain.

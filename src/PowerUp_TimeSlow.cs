@@ -60,7 +60,7 @@ public class PowerUp_TimeSlow : MonoBehaviour
 		this.GUI_RedX2_Script = GameObject.Find("GUI_RedX2").GetComponent("GUI_RedX2");
 		this.outOfUses = false;
 		// Set here and reset on release, but not read by the shown code.
-		this.timeSlowControl = (object)1f;
+		this.timeSlowControl = 1f;
 		// Starting both flags true means HandleVelocity does nothing until Update clears the
 		// return flag.
 		this.hasModifiedVelocity = true;
@@ -133,14 +133,14 @@ public class PowerUp_TimeSlow : MonoBehaviour
 						this.timeSlowRemaining -= 1 * Time.deltaTime;
 						if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.PUManagerScript, "powerUp1"), base.gameObject))
 						{
-							UnityRuntimeServices.Invoke((object)this.GUI_PowerBar1_Red, "UpdateRedBarWidth", new object[1]
+							UnityRuntimeServices.Invoke(this.GUI_PowerBar1_Red, "UpdateRedBarWidth", new object[1]
 							{
 								timeSlowRemaining
 							}, typeof(MonoBehaviour));
 						}
 						else if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.PUManagerScript, "powerUp2"), base.gameObject))
 						{
-							UnityRuntimeServices.Invoke((object)this.GUI_PowerBar2_Red, "UpdateRedBarWidth", new object[1]
+							UnityRuntimeServices.Invoke(this.GUI_PowerBar2_Red, "UpdateRedBarWidth", new object[1]
 							{
 								timeSlowRemaining
 							}, typeof(MonoBehaviour));
@@ -157,7 +157,7 @@ public class PowerUp_TimeSlow : MonoBehaviour
 					this.hasModifiedReturnVelocity = false;
 					Time.timeScale = 1f;
 					Time.fixedDeltaTime = 0.02f * Time.timeScale;
-					this.timeSlowControl = (object)1;
+					this.timeSlowControl = 1;
 				}
 			}
 			else
@@ -187,8 +187,8 @@ public class PowerUp_TimeSlow : MonoBehaviour
 		// Exact float comparison works because Update assigns these literal values.
 		if (Time.timeScale == 0.1f && !this.hasModifiedVelocity)
 		{
-			print((object)"modifying velocity!");
-			RuntimeServices.SetProperty((object)this.transform.parent.GetComponent("PlayerMovementControls"), "maxGravity", (object)-550);
+			print("modifying velocity!");
+			RuntimeServices.SetProperty(this.transform.parent.GetComponent("PlayerMovementControls"), "maxGravity", -550);
 			// Divides by deltaTime*100; at 0.1x and 60 fps deltaTime is about 0.00167, so velocity
 			// is multiplied by about 6.
 			this.transform.parent.rigidbody.velocity /= Time.deltaTime * 100f;
@@ -196,8 +196,8 @@ public class PowerUp_TimeSlow : MonoBehaviour
 		}
 		else if (Time.timeScale == 1f && !this.hasModifiedReturnVelocity)
 		{
-			print((object)"modifying return velocity!");
-			RuntimeServices.SetProperty((object)this.transform.parent.GetComponent("PlayerMovementControls"), "maxGravity", (object)-110);
+			print("modifying return velocity!");
+			RuntimeServices.SetProperty(this.transform.parent.GetComponent("PlayerMovementControls"), "maxGravity", -110);
 			// Leaving slow time divides velocity by a fixed 7.5 and restores maxGravity to -110.
 			this.transform.parent.rigidbody.velocity /= 7.5f;
 			this.hasModifiedReturnVelocity = true;

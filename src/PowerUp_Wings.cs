@@ -89,8 +89,8 @@ public class PowerUp_Wings : MonoBehaviour
 					"wings"
 				}, typeof(MonoBehaviour));
 				// Trails are children of this power-up's object, not of the fired creature.
-				RuntimeServices.SetProperty((object)((Component)this.transform.Find("Trail1")).GetComponent(typeof(TrailRenderer)), "enabled", (object)true);
-				RuntimeServices.SetProperty((object)((Component)this.transform.Find("Trail2")).GetComponent(typeof(TrailRenderer)), "enabled", (object)true);
+				RuntimeServices.SetProperty(this.transform.Find("Trail1").GetComponent(typeof(TrailRenderer)), "enabled", true);
+				RuntimeServices.SetProperty(this.transform.Find("Trail2").GetComponent(typeof(TrailRenderer)), "enabled", true);
 			}
 			else
 			{
@@ -108,8 +108,8 @@ public class PowerUp_Wings : MonoBehaviour
 				{
 					"wings"
 				}, typeof(MonoBehaviour));
-				RuntimeServices.SetProperty((object)((Component)this.transform.Find("Trail1")).GetComponent(typeof(TrailRenderer)), "enabled", (object)false);
-				RuntimeServices.SetProperty((object)((Component)this.transform.Find("Trail2")).GetComponent(typeof(TrailRenderer)), "enabled", (object)false);
+				RuntimeServices.SetProperty(this.transform.Find("Trail1").GetComponent(typeof(TrailRenderer)), "enabled", false);
+				RuntimeServices.SetProperty(this.transform.Find("Trail2").GetComponent(typeof(TrailRenderer)), "enabled", false);
 			}
 		}
 		else
@@ -124,8 +124,8 @@ public class PowerUp_Wings : MonoBehaviour
 			{
 				new UnityRuntimeServices.MemberValueTypeChange(wings, "renderer", wingsRenderer)
 			});
-			RuntimeServices.SetProperty((object)((Component)this.transform.Find("Trail1")).GetComponent(typeof(TrailRenderer)), "enabled", (object)false);
-			RuntimeServices.SetProperty((object)((Component)this.transform.Find("Trail2")).GetComponent(typeof(TrailRenderer)), "enabled", (object)false);
+			RuntimeServices.SetProperty(this.transform.Find("Trail1").GetComponent(typeof(TrailRenderer)), "enabled", false);
+			RuntimeServices.SetProperty(this.transform.Find("Trail2").GetComponent(typeof(TrailRenderer)), "enabled", false);
 		}
 	}
 

@@ -93,20 +93,20 @@ public class TipsGUI : MonoBehaviour
         textStyle = tipsGUISkin.label;
         // Positions are fixed pixel rects laid out for one screen size; the tips do not move with
         // resolution, only the toggle tracks Screen.height.
-        rect_PowerUp = new Rect((float)680, (float)420, (float)50, (float)50);
-        rect_PowerUp_text = new Rect((float)635, (float)470, (float)160, (float)20);
-        rect_Cannon = new Rect((float)350, (float)440, (float)50, (float)50);
-        rect_Cannon_text = new Rect((float)330, (float)495, (float)140, (float)20);
-        rect_LaunchBar = new Rect((float)185, (float)272, (float)50, (float)50);
-        rect_LaunchBar_text = new Rect((float)10, (float)270, (float)170, (float)20);
-        rect_LaunchBar_text2 = new Rect((float)5, (float)290, (float)170, (float)20);
-        rect_AntControl = new Rect((float)255, (float)272, (float)50, (float)50);
-        rect_AntControl_text = new Rect((float)100, (float)285, (float)170, (float)20);
-        rect_UsePowerUp = new Rect((float)320, (float)518, (float)50, (float)50);
-        rect_UsePowerUp_text = new Rect((float)365, (float)532, (float)185, (float)20);
-        rect_UsePowerUp2 = new Rect((float)335, (float)518, (float)50, (float)50);
-        rect_UsePowerUp2_text = new Rect((float)375, (float)522, (float)185, (float)20);
-        rect_UsePowerUp2_text2 = new Rect((float)355, (float)542, (float)185, (float)20);
+        rect_PowerUp = new Rect(680, 420, 50, 50);
+        rect_PowerUp_text = new Rect(635, 470, 160, 20);
+        rect_Cannon = new Rect(350, 440, 50, 50);
+        rect_Cannon_text = new Rect(330, 495, 140, 20);
+        rect_LaunchBar = new Rect(185, 272, 50, 50);
+        rect_LaunchBar_text = new Rect(10, 270, 170, 20);
+        rect_LaunchBar_text2 = new Rect(5, 290, 170, 20);
+        rect_AntControl = new Rect(255, 272, 50, 50);
+        rect_AntControl_text = new Rect(100, 285, 170, 20);
+        rect_UsePowerUp = new Rect(320, 518, 50, 50);
+        rect_UsePowerUp_text = new Rect(365, 532, 185, 20);
+        rect_UsePowerUp2 = new Rect(335, 518, 50, 50);
+        rect_UsePowerUp2_text = new Rect(375, 522, 185, 20);
+        rect_UsePowerUp2_text2 = new Rect(355, 542, 185, 20);
         if (GameObject.Find("RememberScript") != null)
         {
             // Zone and level are read once here, so a change made after Start does not switch
@@ -138,7 +138,7 @@ public class TipsGUI : MonoBehaviour
         {
             // The toggle result is written back every frame, so RememberScript's shouldShowTips
             // always mirrors the on-screen checkbox while the object exists.
-            if (GUI.Toggle(new Rect((float)5, (float)(Screen.height - 25), (float)90, (float)20), RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GameObject.Find("RememberScript").GetComponent("RememberScript"), "shouldShowTips")), "Show Tips", toggleStyle))
+            if (GUI.Toggle(new Rect(5, Screen.height - 25, 90, 20), RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GameObject.Find("RememberScript").GetComponent("RememberScript"), "shouldShowTips")), "Show Tips", toggleStyle))
             {
                 RuntimeServices.SetProperty(GameObject.Find("RememberScript").GetComponent("RememberScript"), "shouldShowTips", true);
             }
@@ -258,7 +258,7 @@ public class TipsGUI : MonoBehaviour
         {
             storeTime = Time.time;
             needToLerpDown = true;
-            maxY = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(rectToAnimate, "y"), (object)20));
+            maxY = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(rectToAnimate, "y"), 20));
             minY = RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(rectToAnimate, "y"));
             gotMinMax = true;
         }
@@ -266,8 +266,8 @@ public class TipsGUI : MonoBehaviour
         {
             // Lerp at 0.5 moves half of 40 * deltaTime, so about 20 pixels per second; at 60 fps
             // that is roughly 0.33 pixels a frame.
-            lerpAmount = Mathf.Lerp(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(rectToAnimate, "y")), RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(rectToAnimate, "y"), (object)(40 * Time.deltaTime))), 0.5f);
-            if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", UnityRuntimeServices.GetProperty(rectToAnimate, "y"), (object)maxY)))
+            lerpAmount = Mathf.Lerp(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(rectToAnimate, "y")), RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(rectToAnimate, "y"), 40 * Time.deltaTime)), 0.5f);
+            if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", UnityRuntimeServices.GetProperty(rectToAnimate, "y"), maxY)))
             {
                 needToLerpDown = false;
             }
@@ -280,10 +280,10 @@ public class TipsGUI : MonoBehaviour
         }
         else
         {
-            lerpAmount = Mathf.Lerp(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(rectToAnimate, "y")), RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(rectToAnimate, "y"), (object)(40 * Time.deltaTime))), 0.5f);
+            lerpAmount = Mathf.Lerp(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(rectToAnimate, "y")), RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(rectToAnimate, "y"), 40 * Time.deltaTime)), 0.5f);
             // Direction flips on reaching a bound, so y can overshoot by at most one frame's step
             // before turning.
-            if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", UnityRuntimeServices.GetProperty(rectToAnimate, "y"), (object)minY)))
+            if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", UnityRuntimeServices.GetProperty(rectToAnimate, "y"), minY)))
             {
                 needToLerpDown = true;
             }
