@@ -334,14 +334,14 @@ public class CannonMovement : MonoBehaviour
 						// The meter is |sin(t)| over the time held: it climbs from 0 at t=0 to 1
 						// at t≈1.5708 (pi/2), where the power is marked as falling, and returns to
 						// 0 at t≈3.1416 (pi).
-						if(Time.time - storeTime >= 1.57079632675f) {
+						if(Time.time - storeTime >= Mathf.PI / 2) {
 							isPowerIncreasing = false;
 						}
 						
 						// Resetting storeTime at pi restarts the swing from 0 so the held time
 						// never grows without bound; |sin| is already 0 there, so the reset causes
 						// no visible jump.
-						if(Time.time - storeTime >= 3.1415926535f) {
+						if(Time.time - storeTime >= Mathf.PI) {
 							isPowerIncreasing = true;
 							storeTime = Time.time;
 						}
