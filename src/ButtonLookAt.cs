@@ -78,10 +78,10 @@ public class ButtonLookAt : MonoBehaviour
             {
                 object ourVector = RuntimeServices.InvokeBinaryOperator("op_Subtraction", transform.position, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(buttonArray[i], "transform"), "position"));
                 object ourPosition = RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(buttonArray[i], "transform"), "position"), RuntimeServices.InvokeBinaryOperator("op_Multiply", ((Vector3)ourVector).normalized, 35));
-                object ourCO = buttonArray[i];
-                object ourTransform = UnityRuntimeServices.GetProperty(ourCO, "transform");
+                object button = buttonArray[i];
+                object ourTransform = UnityRuntimeServices.GetProperty(button, "transform");
                 RuntimeServices.SetProperty(ourTransform, "position", ourPosition);
-                UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(ourCO, "transform", ourTransform) });
+                UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(button, "transform", ourTransform) });
             }
         }
     }
@@ -95,10 +95,10 @@ public class ButtonLookAt : MonoBehaviour
         for (int i = 0; i < buttonArray.length; i++)
         {
             object newPosition = UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(buttonArray[i], "GetComponent", new object[] { "MenuButtons" }), "homePos");
-            object ourCO = buttonArray[i];
-            object ourTransform = UnityRuntimeServices.GetProperty(ourCO, "transform");
+            object button = buttonArray[i];
+            object ourTransform = UnityRuntimeServices.GetProperty(button, "transform");
             RuntimeServices.SetProperty(ourTransform, "position", newPosition);
-            UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(ourCO, "transform", ourTransform) });
+            UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(button, "transform", ourTransform) });
         }
     }
 
@@ -109,11 +109,10 @@ public class ButtonLookAt : MonoBehaviour
     {
         for (int i = 0; i < buttonArray.length; i++)
         {
-            bool value = false;
-            object ourCO = buttonArray[i];
-            object ourGameObject = UnityRuntimeServices.GetProperty(ourCO, "gameObject");
-            RuntimeServices.SetProperty(ourGameObject, "active", value);
-            UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(ourCO, "gameObject", ourGameObject) });
+            object button = buttonArray[i];
+            object ourGameObject = UnityRuntimeServices.GetProperty(button, "gameObject");
+            RuntimeServices.SetProperty(ourGameObject, "active", false);
+            UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(button, "gameObject", ourGameObject) });
         }
     }
 
@@ -121,11 +120,10 @@ public class ButtonLookAt : MonoBehaviour
     {
         for (int i = 0; i < buttonArray.length; i++)
         {
-            bool value = true;
-            object ourCO = buttonArray[i];
-            object ourGameObject = UnityRuntimeServices.GetProperty(ourCO, "gameObject");
-            RuntimeServices.SetProperty(ourGameObject, "active", value);
-            UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(ourCO, "gameObject", ourGameObject) });
+            object button = buttonArray[i];
+            object ourGameObject = UnityRuntimeServices.GetProperty(button, "gameObject");
+            RuntimeServices.SetProperty(ourGameObject, "active", true);
+            UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(button, "gameObject", ourGameObject) });
         }
     }
 

@@ -21,7 +21,7 @@ public class GUI_MouseOverTip : MonoBehaviour
 
 	public GUIStyle labelStyle;
 
-	public object playerCam;
+	public object guiLayer;
 
 	public object GUI_PowerUpSelectionScript;
 
@@ -38,7 +38,7 @@ public class GUI_MouseOverTip : MonoBehaviour
 		this.textRect = new Rect(700, 250, 70, 20);
 		// The GUILayer of the main camera, whose HitTest returns the GUI element under a screen
 		// point, or null.
-		this.playerCam = Camera.main.GetComponent(typeof(GUILayer));
+		this.guiLayer = Camera.main.GetComponent(typeof(GUILayer));
 		this.GUI_PowerUpSelectionScript = GameObject.Find("MAIN").GetComponent("GUI_PowerUpSelection");
 		this.escapeWindowScript = GameObject.Find("MAIN").GetComponent("EscapeWindow");
 		this.levelClearScreenScript = GameObject.Find("MAIN").GetComponent("LevelClearScreen");
@@ -52,30 +52,30 @@ public class GUI_MouseOverTip : MonoBehaviour
 		GUI.depth = guiDepth;
 		// A tip shows only when the mouse is over a GUI element, the selection window is up, and
 		// the escape, controls, level-clear and goal windows are all closed.
-		if (!RuntimeServices.EqualityOperator(RuntimeServices.Invoke(this.playerCam, "HitTest", new object[] {Input.mousePosition}), null) && RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(this.GUI_PowerUpSelectionScript, "shouldWindowShow")) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.escapeWindowScript, "shouldWindowShow"), false) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.escapeWindowScript, "shouldControlsWindowShow"), false) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.levelClearScreenScript, "shouldShowLevelClearScreen"), false) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.displayGoalMessageScript, "shouldGoalWindowShow"), false)) {
+		if (!RuntimeServices.EqualityOperator(RuntimeServices.Invoke(this.guiLayer, "HitTest", new object[] {Input.mousePosition}), null) && RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(this.GUI_PowerUpSelectionScript, "shouldWindowShow")) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.escapeWindowScript, "shouldWindowShow"), false) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.escapeWindowScript, "shouldControlsWindowShow"), false) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.levelClearScreenScript, "shouldShowLevelClearScreen"), false) && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.displayGoalMessageScript, "shouldGoalWindowShow"), false)) {
 			// Tips are matched by element name, so renaming a tip object in the scene turns its
 			// tip off.
-			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(this.playerCam, "HitTest", new object[] {Input.mousePosition}), "name"), "GUI_PowerUpSelectTip1")) {
+			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(this.guiLayer, "HitTest", new object[] {Input.mousePosition}), "name"), "GUI_PowerUpSelectTip1")) {
 				if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.GUI_PowerUpSelectionScript, "parachuteIconToUse"), UnityRuntimeServices.GetProperty(this.GUI_PowerUpSelectionScript, "icon_Parachute"))) {
 					textRect = new Rect(638, 220, 70, 20);
 					GUI.Label(textRect, "Parachute", labelStyle);
 				}
-			} else if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(this.playerCam, "HitTest", new object[] {Input.mousePosition}), "name"), "GUI_PowerUpSelectTip2")) {
+			} else if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(this.guiLayer, "HitTest", new object[] {Input.mousePosition}), "name"), "GUI_PowerUpSelectTip2")) {
 				if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.GUI_PowerUpSelectionScript, "wingsIconToUse"), UnityRuntimeServices.GetProperty(this.GUI_PowerUpSelectionScript, "icon_Wings"))) {
 					textRect = new Rect(698, 220, 70, 20);
 					GUI.Label(textRect, "Wings", labelStyle);
 				}
-			} else if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(this.playerCam, "HitTest", new object[] {Input.mousePosition}), "name"), "GUI_PowerUpSelectTip3")) {
+			} else if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(this.guiLayer, "HitTest", new object[] {Input.mousePosition}), "name"), "GUI_PowerUpSelectTip3")) {
 				if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.GUI_PowerUpSelectionScript, "jetpackIconToUse"), UnityRuntimeServices.GetProperty(this.GUI_PowerUpSelectionScript, "icon_Jetpack"))) {
 					textRect = new Rect(638, 280, 70, 20);
 					GUI.Label(textRect, "Jetpack", labelStyle);
 				}
-			} else if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(this.playerCam, "HitTest", new object[] {Input.mousePosition}), "name"), "GUI_PowerUpSelectTip4")) {
+			} else if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(this.guiLayer, "HitTest", new object[] {Input.mousePosition}), "name"), "GUI_PowerUpSelectTip4")) {
 				if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.GUI_PowerUpSelectionScript, "timeSlowIconToUse"), UnityRuntimeServices.GetProperty(this.GUI_PowerUpSelectionScript, "icon_TimeSlow"))) {
 					textRect = new Rect(698, 280, 70, 20);
 					GUI.Label(textRect, "Time Slow", labelStyle);
 				}
-			} else if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(this.playerCam, "HitTest", new object[] {Input.mousePosition}), "name"), "GUI_PowerUpSelectTip5")) {
+			} else if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(this.guiLayer, "HitTest", new object[] {Input.mousePosition}), "name"), "GUI_PowerUpSelectTip5")) {
 				if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.GUI_PowerUpSelectionScript, "teleportIconToUse"), UnityRuntimeServices.GetProperty(this.GUI_PowerUpSelectionScript, "icon_Teleport"))) {
 					// The teleport slot is labelled "Ghost".
 					textRect = new Rect(668, 340, 70, 20);

@@ -385,7 +385,7 @@ public class PlayerMovementControls : MonoBehaviour
 
 	public virtual void LimitVelocity()
 	{
-		Vector3 vector;
+		Vector3 localVelocity;
 		// This caps the climb at maxYVelocity, which Start sets to 280. A positive y above that is
 		// cut to 280.
 		if (GetComponent<Rigidbody>().velocity.y > maxYVelocity)
@@ -398,29 +398,29 @@ public class PlayerMovementControls : MonoBehaviour
 		{
 			// Under an open parachute, forward and sideways speed are capped in the character's
 			// local axes rather than world axes, so the cap follows its facing.
-			vector = transform.InverseTransformDirection(GetComponent<Rigidbody>().velocity);
-			if (!(vector.z <= 25f))
+			localVelocity = transform.InverseTransformDirection(GetComponent<Rigidbody>().velocity);
+			if (!(localVelocity.z <= 25f))
 			{
 				// The value 24.9 rather than 25 puts the component strictly inside the range the
 				// tests check. Each clamp writes the velocity back at once, so later clamps in
 				// this block keep earlier ones.
-				vector.z = 24.9f;
-				GetComponent<Rigidbody>().velocity = transform.TransformDirection(vector);
+				localVelocity.z = 24.9f;
+				GetComponent<Rigidbody>().velocity = transform.TransformDirection(localVelocity);
 			}
-			if (!(vector.z >= -25f))
+			if (!(localVelocity.z >= -25f))
 			{
-				vector.z = -24.9f;
-				GetComponent<Rigidbody>().velocity = transform.TransformDirection(vector);
+				localVelocity.z = -24.9f;
+				GetComponent<Rigidbody>().velocity = transform.TransformDirection(localVelocity);
 			}
-			if (!(vector.x <= 25f))
+			if (!(localVelocity.x <= 25f))
 			{
-				vector.x = 24.9f;
-				GetComponent<Rigidbody>().velocity = transform.TransformDirection(vector);
+				localVelocity.x = 24.9f;
+				GetComponent<Rigidbody>().velocity = transform.TransformDirection(localVelocity);
 			}
-			if (!(vector.x >= -25f))
+			if (!(localVelocity.x >= -25f))
 			{
-				vector.x = -24.9f;
-				GetComponent<Rigidbody>().velocity = transform.TransformDirection(vector);
+				localVelocity.x = -24.9f;
+				GetComponent<Rigidbody>().velocity = transform.TransformDirection(localVelocity);
 			}
 		}
 		// The turn window is 60 degrees either side of the cannon's initial rotation. It is
