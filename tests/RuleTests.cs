@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The rules the level jobs rest on, called on the scripts of a level the example built.</summary>
+    /// <summary>The rules the levels rest on, called on the scripts of a level the example built.</summary>
     public class RuleTests
     {
         [Fact]
