@@ -37,8 +37,8 @@ public class DisplayTime : MonoBehaviour
 		timer = RuntimeServices.UnboxSingle( RuntimeServices.InvokeBinaryOperator( "op_Subtraction", (Time.time), (UnityRuntimeServices.GetProperty( waypointPathingScript, "timeElapsedBeforePlay" )) ) );
 		// For example, timer 125.7 gives 2 minutes and 5 seconds, shown as "02:05". Minutes are
 		// not capped at 59.
-		minutes = checked((int)((timer / 60)));
-		seconds = checked((int)((timer % 60)));
+		minutes = (int)(timer / 60);
+		seconds = (int)(timer % 60);
 		// The timer is hidden during camera pathing and while the level clear screen shows, but it
 		// is still computed every call.
 		if ( !(RuntimeServices.ToBool( UnityRuntimeServices.GetProperty( waypointPathingScript, "checkToRunCameraPathing" ) )) && RuntimeServices.EqualityOperator( UnityRuntimeServices.GetProperty( LevelClearScreenScript, "shouldShowLevelClearScreen" ), false ) )

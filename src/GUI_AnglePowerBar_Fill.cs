@@ -34,8 +34,8 @@ public class GUI_AnglePowerBar_Fill : MonoBehaviour
 	{
 		// Edits the asset in place, so it must be readable, and changes stay on the shared
 		// texture.
-		var  i = 0;for (; i < anglePowerBar_Fill_Alpha.height; i++) {
-			var  j = 0;for (; j < anglePowerBar_Fill_Alpha.width; j++) {
+		for (var i = 0; i < anglePowerBar_Fill_Alpha.height; i++) {
+			for (var j = 0; j < anglePowerBar_Fill_Alpha.width; j++) {
 				anglePowerBar_Fill_Alpha.SetPixel(j, i, Color.clear);
 			}
 		}
@@ -45,8 +45,8 @@ public class GUI_AnglePowerBar_Fill : MonoBehaviour
 	public virtual void InitializeTexture ()
 	{
 		// With a height of 100 the rows 0 to 59 are copied.
-		var  i = 0;for (; i < (anglePowerBar_Fill_Alpha.height * 0.6f); i++) {
-			var  j = 0;for (; j < anglePowerBar_Fill_Alpha.width; j++) {
+		for (var i = 0; i < (anglePowerBar_Fill_Alpha.height * 0.6f); i++) {
+			for (var j = 0; j < anglePowerBar_Fill_Alpha.width; j++) {
 				anglePowerBar_Fill_Alpha.SetPixel(j, i, anglePowerBar_Fill.GetPixel(j, i));
 			}
 		}
@@ -57,8 +57,8 @@ public class GUI_AnglePowerBar_Fill : MonoBehaviour
 	{
 		// Fills rows up to height * currAngle / 75; for example an angle of 45 on a height of 100
 		// fills rows 0 to 59. Rows already filled are copied again.
-		var  i = 0;for (; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", i, RuntimeServices.InvokeBinaryOperator("op_Multiply", anglePowerBar_Fill_Alpha.height, RuntimeServices.InvokeBinaryOperator("op_Division", UnityRuntimeServices.GetProperty(this.cannonAngleScript, "currAngle"), 75f)))); i++) {
-			var  j = 0;for (; j < anglePowerBar_Fill_Alpha.width; j++) {
+		for (var i = 0; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", i, RuntimeServices.InvokeBinaryOperator("op_Multiply", anglePowerBar_Fill_Alpha.height, RuntimeServices.InvokeBinaryOperator("op_Division", UnityRuntimeServices.GetProperty(this.cannonAngleScript, "currAngle"), 75f)))); i++) {
+			for (var j = 0; j < anglePowerBar_Fill_Alpha.width; j++) {
 				anglePowerBar_Fill_Alpha.SetPixel(j, i, anglePowerBar_Fill.GetPixel(j, i));
 			}
 		}
@@ -69,8 +69,8 @@ public class GUI_AnglePowerBar_Fill : MonoBehaviour
 	{
 		// Clears from the top row down to height * currAngle / 75, the first row that
 		// ModifyTextureUp does not fill.
-		var  i = anglePowerBar_Fill_Alpha.height - 1;for (; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", i, RuntimeServices.InvokeBinaryOperator("op_Multiply", anglePowerBar_Fill_Alpha.height, RuntimeServices.InvokeBinaryOperator("op_Division", UnityRuntimeServices.GetProperty(this.cannonAngleScript, "currAngle"), 75f)))); i--) {
-			var  j = 0;for (; j < anglePowerBar_Fill_Alpha.width; j++) {
+		for (var i = anglePowerBar_Fill_Alpha.height - 1; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", i, RuntimeServices.InvokeBinaryOperator("op_Multiply", anglePowerBar_Fill_Alpha.height, RuntimeServices.InvokeBinaryOperator("op_Division", UnityRuntimeServices.GetProperty(this.cannonAngleScript, "currAngle"), 75f)))); i--) {
+			for (var j = 0; j < anglePowerBar_Fill_Alpha.width; j++) {
 				anglePowerBar_Fill_Alpha.SetPixel(j, i, Color.clear);
 			}
 		}

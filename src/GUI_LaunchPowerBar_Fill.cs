@@ -27,8 +27,8 @@ public class GUI_LaunchPowerBar_Fill : MonoBehaviour
 
 	public virtual void InitializeTransparencyOnTexture ()
 	{
-		var  i = 0;for (; i < launchPowerBar_Fill_Alpha.height; i++) {
-			var  j = 0;for (; j < launchPowerBar_Fill_Alpha.width; j++) {
+		for (var i = 0; i < launchPowerBar_Fill_Alpha.height; i++) {
+			for (var j = 0; j < launchPowerBar_Fill_Alpha.width; j++) {
 				launchPowerBar_Fill_Alpha.SetPixel(j, i, Color.clear);
 			}
 		}
@@ -41,15 +41,15 @@ public class GUI_LaunchPowerBar_Fill : MonoBehaviour
 		// each pass only has to touch the changing edge.
 		if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(this.cannonMovementScript, "isPowerIncreasing"))) {
 			// With a height of 128 and powerLaunch 0.5, rows 0 to 63 are filled.
-			var  i = 0;for (; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", i, RuntimeServices.InvokeBinaryOperator("op_Multiply", launchPowerBar_Fill_Alpha.height, UnityRuntimeServices.GetProperty(this.cannonMovementScript, "powerLaunch")))); i++) {
-				var  j = 0;for (; j < launchPowerBar_Fill_Alpha.width; j++) {
+			for (var i = 0; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", i, RuntimeServices.InvokeBinaryOperator("op_Multiply", launchPowerBar_Fill_Alpha.height, UnityRuntimeServices.GetProperty(this.cannonMovementScript, "powerLaunch")))); i++) {
+				for (var j = 0; j < launchPowerBar_Fill_Alpha.width; j++) {
 					launchPowerBar_Fill_Alpha.SetPixel(j, i, launchPowerBar_Fill.GetPixel(j, i));
 				}
 			}
 			launchPowerBar_Fill_Alpha.Apply();
 		} else {
-			var  i = launchPowerBar_Fill_Alpha.height - 1;for (; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", i, RuntimeServices.InvokeBinaryOperator("op_Multiply", launchPowerBar_Fill_Alpha.height, UnityRuntimeServices.GetProperty(this.cannonMovementScript, "powerLaunch")))); i--) {
-				var  j = 0;for (; j < launchPowerBar_Fill_Alpha.width; j++) {
+			for (var i = launchPowerBar_Fill_Alpha.height - 1; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", i, RuntimeServices.InvokeBinaryOperator("op_Multiply", launchPowerBar_Fill_Alpha.height, UnityRuntimeServices.GetProperty(this.cannonMovementScript, "powerLaunch")))); i--) {
+				for (var j = 0; j < launchPowerBar_Fill_Alpha.width; j++) {
 					launchPowerBar_Fill_Alpha.SetPixel(j, i, Color.clear);
 				}
 			}
